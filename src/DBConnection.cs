@@ -86,6 +86,10 @@ namespace Lannoza
                         UserId = Convert.ToInt32(result["UserId"]);
                         IsAdministrator = Convert.ToInt32(result["IsAdministrator"]);
                         ReturnValue = true;
+
+                        // The shared connection that the stored procedures and the template DDL use.
+                        sqlConnection = new SqlConnection(ConnectionString);
+                        sqlConnection.Open();
                     }
                     
                 }

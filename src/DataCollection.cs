@@ -193,6 +193,59 @@ namespace Lannoza
 #region "Security and Access Functions"
 
         /// <summary>
+        /// Returns the users by name, without their password hashes. Soft-deleted users are left
+        /// out unless includeDeleted is true. The flags come back as the text "Yes" or "No", and a
+        /// null flag reads as "No". On error the list may be empty or partly filled; the error is
+        /// logged, not thrown.
+        /// </summary>
+        public static List<User> GetUsers(bool includeDeleted)
+        {
+            var users = new List<User>();
+            const string sQueryString = @"select UserId, UserName, UserEmail, UserADLogin, UserLogin,
+                                                 case when isnull(IsEnabled,0) = 0 then 'No' else 'Yes' end IsEnabled,
+                                                 case when isnull(IsAdministrator,0) = 0 then 'No' else 'Yes' end IsAdministrator,
+                                                 case when isnull(IsDeleted,0) = 0 then 'No' else 'Yes' end IsDeleted
+                                                    from Security.Users
+                                                    where isnull(IsDeleted,0) = 0 or @IncludeDeleted = 1
+                                                    order by UserName";
+
+            try
+            {
+                using (var conn = new SqlConnection(DBConnection.ConnectionString))
+                {
+                    using (SqlCommand cmd = new SqlCommand(sQueryString, conn))
+                    {
+                        cmd.Parameters.Add("@IncludeDeleted", System.Data.SqlDbType.Bit).Value = includeDeleted;
+                        conn.Open();
+                        using (SqlDataReader rdr = cmd.ExecuteReader())
+                        {
+                            if (rdr.HasRows && rdr != null)
+                                {
+                                while (rdr.Read())
+                                {
+                                    users.Add(new User(
+                                                        Convert.ToInt32(rdr["UserId"]),
+                                                        rdr["UserName"].ToString(),
+                                                        rdr["UserEmail"].ToString(),
+                                                        rdr["UserADLogin"].ToString(),
+                                                        rdr["UserLogin"].ToString(),
+                                                        rdr["IsEnabled"].ToString(),
+                                                        rdr["IsAdministrator"].ToString(),
+                                                        rdr["IsDeleted"].ToString()));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogs.WriteEvent("User : Could not get user list -> " + ex.Message, "Error");
+            }
+            return users;
+        }
+
+        /// <summary>
         /// Returns true when the user has at least one access row for the segment. Only the
         /// presence of a result matters, not its value. Any error is logged and counts as no
         /// access.

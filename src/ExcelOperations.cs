@@ -587,5 +587,31 @@ namespace Lannoza
                 string error = "Error: " + e.Message + " Line: " + e.Source;
             }
         }
+
+        /// <summary>
+        /// Opens the selector workbook in a visible Excel, creating it first when it is absent, and
+        /// passes every cell the user selects to onSelect. Returns once the workbook is closed.
+        /// </summary>
+        public static void LoadExcelSelector(string excelFileLocation, Action<Excel.Range> onSelect)
+        {
+            Excel.Application ExcelApp = new Excel.Application();
+            Excel.Workbook ExcelWorkbook;
+            if (System.IO.File.Exists(excelFileLocation))
+            {
+                ExcelWorkbook = ExcelApp.Workbooks.Open(excelFileLocation);
+            }
+            else
+            {
+                ExcelWorkbook = ExcelApp.Workbooks.Add(1);
+                ExcelWorkbook.SaveAs(excelFileLocation);
+            }
+            System.Threading.ManualResetEvent workbookClosed = new System.Threading.ManualResetEvent(false);
+            ExcelWorkbook.SheetSelectionChange += (Sh, Target) => onSelect(Target);
+            ExcelWorkbook.BeforeClose += (ref bool Cancel) => workbookClosed.Set();
+            ExcelApp.Visible = true;
+            workbookClosed.WaitOne();
+            COMObjectCleanup(ExcelWorkbook);
+            COMObjectCleanup(ExcelApp);
+        }
     }
 }

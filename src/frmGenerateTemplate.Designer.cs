@@ -624,6 +624,8 @@ namespace Lannoza
         private void ExcelSelectionChange(Microsoft.Office.Interop.Excel.Range Target)
         {
             System.Windows.Forms.MethodInvoker md = delegate { tbStep4ExcelInputRange.Text = Target.Address[1, Type.Missing, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing]; };
+            step4ExcelDataRangeStartingRow = Convert.ToInt32(Target.Row);
+            step4ExcelDataRangeStartingColumn = Convert.ToInt32(Target.Column);
             if (this.InvokeRequired)
             {
                 this.Invoke(md);

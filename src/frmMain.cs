@@ -329,7 +329,7 @@ namespace Lannoza
         }
         private void btnAvailableTemplates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (IsChildOpen("Available Templates") == false)
+            if (IsChildOpen("Template Editor") == false)
             {
                 var frm_Config = new frmAvailableTemplates();
                 frm_Config.MdiParent = this;

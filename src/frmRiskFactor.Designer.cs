@@ -497,7 +497,7 @@ namespace Lannoza
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panelTop);
             this.Name = "frmRiskFactor";
-            this.Text = "Data";
+            this.Text = "Copy Data";
             this.panelTop.ResumeLayout(false);
             this.panelTop.PerformLayout();
             this.panel2.ResumeLayout(false);

@@ -1,0 +1,51 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace Lannoza.Tests
+{
+    public class SegmentStatusTests
+    {
+        static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void SegmentIsSubmittedOnceAndUnsubmitted()
+        {
+            TestDatabase.Connect();
+            string message;
+            DataCollection.CreateModelGroup("Group", "", out message);
+            long groupId = DataCollection.GetModelGroups()[0].Id;
+            DataCollection.CreateModel(groupId, "Model", "", out message);
+            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
+            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
+            long majorId = DataCollection.GetMajorsInGroup(groupId)[0].Id;
+            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "North", "", true, out message);
+
+            var f = new frmSegmentStatus();
+            f.Show();
+            var view = (GridView)Find<GridControl>(f, "gridControl1").MainView;
+            Assert.Equal(1, view.RowCount);
+            Assert.Equal("North", view.GetRowCellValue(0, "Segment"));
+            Assert.Equal("Unsubmitted", view.GetRowCellValue(0, "Status"));
+            Assert.Equal(TestDatabase.Login, view.GetRowCellValue(0, "PublishedBy"));
+
+            Assert.Empty(Dialogs.Answer(() => Find<SimpleButton>(f, "btnSubmit").PerformClick()));
+            Assert.Equal("Submitted", view.GetRowCellValue(0, "Status"));
+            Assert.Equal("Submitted", DataCollection.GetSegmentsInMajor(modelId, majorId).Single().IsSubmitted);
+
+            var texts = Dialogs.Answer(() => Find<SimpleButton>(f, "btnSubmit").PerformClick());
+            Assert.Contains(texts, t => t.Contains("Already submitted"));
+
+            Assert.Empty(Dialogs.Answer(() => Find<SimpleButton>(f, "btnUnsubmit").PerformClick()));
+            Assert.Equal("Unsubmitted", view.GetRowCellValue(0, "Status"));
+            Assert.Equal("Unsubmitted", DataCollection.GetSegmentsInMajor(modelId, majorId).Single().IsSubmitted);
+            f.Close();
+        }
+    }
+}
