@@ -1,8 +1,9 @@
 -- Lannoza database: schemas, tables, fixed ERM rows, the 22 stored procedures and the first
 -- administrator. Run once against an empty database, e.g.
 --   sqlcmd -S localhost -d Lannoza -i db/Lannoza.sql -v AdminLogin=<login>
--- $(AdminLogin) is the login of the first administrator (Security.Users.UserLogin), as the
--- program sees it: the Windows user name without the "DOMAIN\" part.
+-- The sqlcmd variable AdminLogin is the login of the first administrator (Security.Users.UserLogin)
+-- as the program sees it: the Windows user name without the "DOMAIN\" part (under Mono, the user
+-- name).
 
 CREATE SCHEMA Security
 GO
@@ -15,7 +16,7 @@ GO
 
 CREATE TABLE Security.Users (
     UserId          int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Users PRIMARY KEY,
-    UserName        nvarchar(60)  NOT NULL,
+    UserName        nvarchar(60)  NOT NULL CONSTRAINT CK_Users_UserName CHECK (UserName <> ''),
     UserEmail       nvarchar(60)  NULL,
     UserADLogin     nvarchar(20)  NULL,
     UserLogin       nvarchar(20)  NULL,

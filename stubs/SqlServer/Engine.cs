@@ -95,7 +95,6 @@ namespace System.Data.SqlClient
             Db.Open();
             meta.Clear();
             var cat = Tr.Lit(Catalog);
-            var dbs = string.Join(", ", Directory.GetFiles(DataDir, "*.db").Select((x, i) => "(" + Tr.Lit(Path.GetFileNameWithoutExtension(x)) + ", " + (i + 5) + ")"));
             Raw("PRAGMA busy_timeout = 15000; PRAGMA foreign_keys = ON;" +
                 "CREATE TEMP VIEW \"__objects\" AS SELECT rowid AS oid, name, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type FROM main.sqlite_master WHERE type IN ('table', 'view') AND instr(name, '.') > 0" +
                 " UNION ALL SELECT 1000000 + rowid, name, 'P' FROM main.\"__procs\" UNION ALL SELECT 2000000 + rowid, name, 'U' FROM temp.sqlite_master WHERE type = 'table' AND name LIKE '#%';" +
@@ -107,17 +106,11 @@ namespace System.Data.SqlClient
                 " FROM main.sqlite_master m JOIN pragma_table_info(m.name, 'main') p WHERE m.type IN ('table', 'view') AND instr(m.name, '.') > 0;" +
                 "CREATE TEMP VIEW \"INFORMATION_SCHEMA.TABLES\" AS SELECT " + cat + " AS TABLE_CATALOG, substr(name, 1, instr(name, '.') - 1) AS TABLE_SCHEMA," +
                 " substr(name, instr(name, '.') + 1) AS TABLE_NAME, CASE type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master WHERE type IN ('table', 'view') AND instr(name, '.') > 0;" +
-                "CREATE TEMP VIEW \"INFORMATION_SCHEMA.ROUTINES\" AS SELECT " + cat + " AS ROUTINE_CATALOG, substr(name, 1, instr(name, '.') - 1) AS ROUTINE_SCHEMA," +
-                " substr(name, instr(name, '.') + 1) AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM main.\"__procs\";" +
                 "CREATE TEMP VIEW \"sys.schemas\" AS SELECT name, schema_id, 1 AS principal_id FROM main.\"__schemas\";" +
                 "CREATE TEMP VIEW \"sys.objects\" AS SELECT substr(o.name, instr(o.name, '.') + 1) AS name, o.oid AS object_id, s.schema_id, o.type," +
                 " CASE o.type WHEN 'U' THEN 'USER_TABLE' WHEN 'V' THEN 'VIEW' ELSE 'SQL_STORED_PROCEDURE' END AS type_desc FROM \"__objects\" o" +
                 " LEFT JOIN main.\"__schemas\" s ON s.name = substr(o.name, 1, instr(o.name, '.') - 1) WHERE o.name NOT LIKE '#%';" +
-                "CREATE TEMP VIEW \"sys.tables\" AS SELECT * FROM \"sys.objects\" WHERE type = 'U';" +
-                "CREATE TEMP VIEW \"sys.procedures\" AS SELECT * FROM \"sys.objects\" WHERE type = 'P';" +
-                "CREATE TEMP VIEW \"sys.columns\" AS SELECT o.oid AS object_id, p.name, p.cid + 1 AS column_id, (upper(p.type) = 'INTEGER' AND p.pk > 0) AS is_identity," +
-                " (p.\"notnull\" = 0 AND p.pk = 0) AS is_nullable FROM \"__objects\" o JOIN pragma_table_info(o.name, 'main') p WHERE o.type IN ('U', 'V') AND o.oid < 1000000;" +
-                "CREATE TEMP TABLE \"sys.databases\" (name TEXT COLLATE NOCASE, database_id INTEGER); INSERT INTO \"sys.databases\" VALUES ('master', 1)" + (dbs == "" ? "" : ", " + dbs) + ";");
+                "CREATE TEMP VIEW \"sys.tables\" AS SELECT * FROM \"sys.objects\" WHERE type = 'U';");
         }
 
         public void Dispose()
@@ -251,6 +244,7 @@ namespace System.Data.SqlClient
                 case "error_line()": return err == null ? (object)null : 1;
                 case "error_procedure()": return null;
             }
+            if (key.StartsWith("#c")) return curRow[int.Parse(key.Substring(2))];
             if (key.StartsWith("@@")) throw new TErr(137, "Must declare the scalar variable \"" + key + "\".");
             return Var(key).Value;
         }
@@ -361,6 +355,23 @@ namespace System.Data.SqlClient
         }
 
         string curTable;
+        readonly HashSet<string> identIns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        object[] curRow;
+
+        // Variables and column references of an expression.
+        class Refs : TSqlFragmentVisitor
+        {
+            public List<string> Vars = new List<string>();
+            public List<ColumnReferenceExpression> Cols = new List<ColumnReferenceExpression>();
+            public override void ExplicitVisit(VariableReference v) { Vars.Add(v.Name); }
+            public override void ExplicitVisit(ColumnReferenceExpression c) { Cols.Add(c); }
+            public bool Agg;
+            public override void ExplicitVisit(FunctionCall f)
+            {
+                Agg |= new[] { "count", "count_big", "sum", "min", "max", "avg" }.Contains(f.FunctionName.Value.ToLowerInvariant());
+                base.ExplicitVisit(f);
+            }
+        }
 
         // ---- evaluation ----
         object Eval(ScalarExpression e, TT want = null)
@@ -567,12 +578,8 @@ namespace System.Data.SqlClient
                             throw new TErr(40000, "Only FETCH NEXT is supported by the SQL stand-in.");
                         if (c.Pos >= c.Rows.Count) { fetch = -1; return 0; }
                         var row = c.Rows[c.Pos++];
-                        if (fc.IntoVariables.Count == 0) { var rs = new ResultSet(); rs.Names.AddRange(row.Select(_ => "")); rs.Rows.Add(row); results.Add(rs); }
-                        else
-                        {
-                            if (fc.IntoVariables.Count != row.Length) throw new TErr(16924, "Cursorfetch: The number of variables declared in the INTO list must match that of selected columns.");
-                            for (int i = 0; i < row.Length; i++) Assign(fc.IntoVariables[i].Name, row[i]);
-                        }
+                        if (fc.IntoVariables.Count != row.Length) throw new TErr(16924, "Cursorfetch: The number of variables declared in the INTO list must match that of selected columns.");
+                        for (int i = 0; i < row.Length; i++) Assign(fc.IntoVariables[i].Name, row[i]);
                         fetch = 0;
                         return 0;
                     }
@@ -583,9 +590,17 @@ namespace System.Data.SqlClient
                         c.Rows = null; return 0;
                     }
                 case DeallocateCursorStatement dc2: Cursor(dc2.Cursor); cursors.Remove(dc2.Cursor.Name.Value); return 0;
-                case InsertStatement ins: Insert(ins.InsertSpecification); return 0;
-                case UpdateStatement up: Update(up.UpdateSpecification); return 0;
-                case DeleteStatement del: Delete(del.DeleteSpecification); return 0;
+                case DataModificationStatement dm:
+                    {
+                        var sp = dm is InsertStatement ? ((InsertStatement)dm).InsertSpecification : dm is UpdateStatement ? ((UpdateStatement)dm).UpdateSpecification
+                            : dm is DeleteStatement ? ((DeleteStatement)dm).DeleteSpecification : (DataModificationSpecification)null;
+                        if (sp == null || sp.OutputClause != null || sp.OutputIntoClause != null || dm.WithCtesAndXmlNamespaces != null || sp.TopRowFilter != null)
+                            throw new TErr(40000, "The SQL stand-in does not support this form of " + dm.GetType().Name + ".");
+                        if (sp is InsertSpecification) Insert((InsertSpecification)sp);
+                        else if (sp is UpdateSpecification) Update((UpdateSpecification)sp);
+                        else Delete((DeleteSpecification)sp);
+                        return 0;
+                    }
                 case TruncateTableStatement tt: NonQuery("DELETE FROM " + Tr.Qi(TName(tt.TableName)), null); return 0;
                 case ExecuteStatement ex: Execute(ex.ExecuteSpecification); return 0;
                 case UseStatement u:
@@ -678,24 +693,10 @@ namespace System.Data.SqlClient
                         Raw("DELETE FROM \"__procs\" WHERE name = " + Tr.Lit(n));
                     }
                     return 0;
-                case ViewStatementBody vb:
-                    {
-                        var n = TName(vb.SchemaObjectName);
-                        if (!(vb is CreateViewStatement)) Ddl("DROP VIEW IF EXISTS " + Tr.Qi(n));
-                        var tr = new Tr(this);
-                        var q = tr.Query(vb.SelectStatement.QueryExpression, null);
-                        if (tr.Ps.Count > 0) throw new TErr(40000, "Views cannot use variables.");
-                        Ddl("CREATE VIEW " + Tr.Qi(n) + (vb.Columns.Count > 0 ? " (" + string.Join(", ", vb.Columns.Select(c => Tr.Qi(c.Value))) + ")" : "") + " AS " + q);
-                        return 0;
-                    }
-                case DropViewStatement dv:
-                    foreach (var o in dv.Objects) Ddl("DROP VIEW " + (dv.IsIfExists ? "IF EXISTS " : "") + Tr.Qi(TName(o)));
+                case SetIdentityInsertStatement si:
+                    if (si.IsOn) identIns.Add(TName(si.Table)); else identIns.Remove(TName(si.Table));
                     return 0;
-                case CreateDatabaseStatement cd:
-                    if (FileFor(cd.DatabaseName.Value) != null) throw new TErr(1801, "Database '" + cd.DatabaseName.Value + "' already exists. Choose a different database name.");
-                    Create(cd.DatabaseName.Value);
-                    return 0;
-                case PredicateSetStatement _: case SetIdentityInsertStatement _: case SetTransactionIsolationLevelStatement _: case SetRowCountStatement _:
+                case PredicateSetStatement _: case SetTransactionIsolationLevelStatement _: case SetRowCountStatement _:
                 case SetCommandStatement _: case SetOnOffStatement _: case GoToStatement _: case LabelStatement _: case WaitForStatement _:
                     return 0;
             }
@@ -730,17 +731,34 @@ namespace System.Data.SqlClient
             var tr = new Tr(this);
             var qs = sel.QueryExpression as QuerySpecification;
             var cols = new List<OutCol>();
-            if (sel.Into != null)
-            {
-                var n = TName(sel.Into);
-                var q0 = tr.Query(sel.QueryExpression, cols);
-                rowcount = NonQuery("CREATE " + (n.StartsWith("#") ? "TEMP " : "") + "TABLE " + Tr.Qi(n) + " AS " + q0, tr);
-                meta.Clear();
-                return;
-            }
             var q = tr.Query(sel.QueryExpression, cols);
             if (qs != null && qs.SelectElements.Count > 0 && qs.SelectElements[0] is SelectSetVariable)
             {
+                var sets = qs.SelectElements.Cast<SelectSetVariable>().ToList();
+                var refs = new Refs();
+                foreach (var x in sets) x.Expression.Accept(refs);
+                if (qs.GroupByClause == null && !refs.Agg && refs.Vars.Any(v => sets.Any(x => string.Equals(x.Variable.Name, v, StringComparison.OrdinalIgnoreCase))))
+                {
+                    // "SELECT @s = @s + col FROM ...": each row sees the values the previous rows assigned.
+                    var cq = new QuerySpecification { FromClause = qs.FromClause, WhereClause = qs.WhereClause, OrderByClause = qs.OrderByClause, TopRowFilter = qs.TopRowFilter };
+                    foreach (var c in refs.Cols) cq.SelectElements.Add(new SelectScalarExpression { Expression = c });
+                    if (refs.Cols.Count == 0) cq.SelectElements.Add(new SelectScalarExpression { Expression = new IntegerLiteral { Value = "1" } });
+                    var tq = new Tr(this); var qc = new List<OutCol>();
+                    var rows0 = Rows(tq.Query(cq, qc), tq, qc);
+                    foreach (var row in rows0)
+                        foreach (var x in sets)
+                        {
+                            var t1 = new Tr(this);
+                            for (int i = 0; i < refs.Cols.Count; i++) t1.Sub[refs.Cols[i]] = "#c" + i;
+                            curRow = row;
+                            var e = x.AssignmentKind == AssignmentKind.Equals ? x.Expression
+                                : new BinaryExpression { FirstExpression = x.Variable, SecondExpression = x.Expression, BinaryExpressionType = Tr.AKind(x.AssignmentKind) };
+                            var r = Rows("SELECT " + t1.Ex(e), t1, new List<OutCol> { new OutCol("", t1.Ty(e)) });
+                            Assign(x.Variable.Name, r[0][0]);
+                        }
+                    rowcount = rows0.Count;
+                    return;
+                }
                 var rows = Rows(q, tr, cols.Select(c => new OutCol(c.Name, null)).ToList());
                 foreach (var row in rows)
                     for (int i = 0; i < row.Length; i++) Assign(((SelectSetVariable)qs.SelectElements[i]).Variable.Name, row[i]);
@@ -756,7 +774,7 @@ namespace System.Data.SqlClient
         // ---- DML ----
         static string Wrap(string sql, TT t, TT src)
         {
-            if (t.IsDate || t.N == "bit" || t.N == "uniqueidentifier")
+            if (t.IsDate || t.IsNum || t.N == "uniqueidentifier")
                 return "tf('cv', " + Tr.Lit(t.ToString()) + ", " + sql + ", NULL, " + (src != null ? Tr.Lit(src.ToString()) : "NULL") + ")";
             return sql;
         }
@@ -774,6 +792,8 @@ namespace System.Data.SqlClient
             {
                 var mc = m.Find(x => string.Equals(x.Name, c, StringComparison.OrdinalIgnoreCase));
                 if (mc == null) throw new TErr(207, "Invalid column name '" + c + "'.");
+                if (mc.Ident && !identIns.Contains(n))
+                    throw new TErr(544, "Cannot insert explicit value for identity column in table '" + n.Substring(n.IndexOf('.') + 1) + "' when IDENTITY_INSERT is set to OFF.", true);
                 return mc.Type;
             }).ToList();
             string src;
@@ -875,6 +895,7 @@ namespace System.Data.SqlClient
                 var c = a.Column.MultiPartIdentifier.Identifiers.Last().Value;
                 var mc = m.Find(x => string.Equals(x.Name, c, StringComparison.OrdinalIgnoreCase));
                 if (mc == null) throw new TErr(207, "Invalid column name '" + c + "'.");
+                if (mc.Ident) throw new TErr(8102, "Cannot update identity column '" + mc.Name + "'.", true);
                 var e = a.AssignmentKind == AssignmentKind.Equals ? a.NewValue
                     : new BinaryExpression { FirstExpression = a.Column, SecondExpression = a.NewValue, BinaryExpressionType = Tr.AKind(a.AssignmentKind) };
                 var v = Wrap(tr.Ex(e), mc.Type, tr.Ty(e));
@@ -956,7 +977,7 @@ namespace System.Data.SqlClient
             if (c.ComputedColumnExpression != null) throw new TErr(40000, "Computed columns are not supported by the SQL stand-in.");
             if (c.IdentityOptions != null) return Tr.Qi(name) + " INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL";
             var t = TypeOf(c.DataType);
-            var sb = new StringBuilder(Tr.Qi(name) + " " + t.ToString().Replace("(-1)", "(-1)"));
+            var sb = new StringBuilder(Tr.Qi(name) + " " + t);
             if (t.IsStr) sb.Append(" COLLATE NOCASE");
             foreach (var k in c.Constraints)
             {

@@ -67,6 +67,7 @@ namespace System.Data.SqlClient
                 Engine = new Engine(cat, user);
             }
             catch (TErr e) { throw new SqlException(e.Num == 4060 ? e.Message + Environment.NewLine + "Login failed for user '" + user + "'." : e.Message, e.Num); }
+            catch (Exception e) when (!(e is SqlException)) { throw new SqlException("Cannot open database \"" + cat + "\": " + e.Message, 4060); }
         }
 
         public void Close() { if (Engine != null) { Engine.Dispose(); Engine = null; } }

@@ -16,6 +16,7 @@ namespace System.Data.SqlClient
     {
         readonly Engine E;
         public readonly Dictionary<string, string> Ps = new Dictionary<string, string>();  // key (variable / global) -> SQLite parameter
+        public readonly Dictionary<TSqlFragment, string> Sub = new Dictionary<TSqlFragment, string>();  // column -> key of a value given per row
         readonly List<Dictionary<string, object>> scopes = new List<Dictionary<string, object>>();  // alias -> table name or List<OutCol>
         public Tr(Engine e) { E = e; }
 
@@ -231,6 +232,8 @@ namespace System.Data.SqlClient
             if (e is ColumnReferenceExpression)
             {
                 var c = (ColumnReferenceExpression)e;
+                string k;
+                if (Sub.TryGetValue(c, out k)) return P(k);
                 if (c.ColumnType == ColumnType.Wildcard) return "*";
                 if (c.MultiPartIdentifier == null) throw NotSup(e);
                 var ids = c.MultiPartIdentifier.Identifiers;
@@ -330,11 +333,11 @@ namespace System.Data.SqlClient
                     return "count(" + (f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + args() + ")";
                 case "sum": case "min": case "max": case "avg":
                     return n + "(" + (f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + args() + ")";
-                case "upper": case "lower": case "ltrim": case "rtrim": case "abs": case "round": case "floor": case "sign": case "power": case "sqrt": case "trim":
+                case "ltrim": case "rtrim": case "abs": case "round": case "floor": case "sign": case "power": case "sqrt": case "trim":
                     if (n == "round" && a.Count > 2) return "round(" + Ex(a[0]) + ", " + Ex(a[1]) + ")";
                     return n + "(" + args() + ")";
                 case "ceiling": return "ceil(" + args() + ")";
-                case "len": case "charindex": case "substring": case "replace": case "quotename": case "replicate": case "datalength": case "concat":
+                case "upper": case "lower": case "len": case "charindex": case "substring": case "replace": case "quotename": case "replicate": case "datalength": case "concat":
                     return "tf('" + n + "', " + args() + ")";
                 case "dateadd": case "datepart":
                     return "tf('" + n + "', " + Part(a[0]) + ", " + string.Join(", ", a.Skip(1).Select(Ex)) + ")";
@@ -346,7 +349,6 @@ namespace System.Data.SqlClient
                     return "(SELECT CASE lower(" + Ex(a[2]) + ") WHEN 'isidentity' THEN (p.pk > 0 AND upper(p.type) = 'INTEGER') WHEN 'allowsnull' THEN (p.\"notnull\" = 0 AND p.pk = 0) END" +
                         " FROM \"__objects\" o, pragma_table_info(o.name) p WHERE o.oid = " + Ex(a[0]) + " AND p.name = " + Ex(a[1]) + " COLLATE NOCASE)";
                 case "db_name": return a.Count == 0 ? P("db_name()") : "NULL";
-                case "db_id": return a.Count == 0 ? "1" : "(CASE WHEN " + Ex(a[0]) + " IN (SELECT name FROM \"sys.databases\") THEN 1 END)";
                 case "error_message": case "error_number": case "error_severity": case "error_state": case "error_line": case "error_procedure":
                 case "scope_identity": case "suser_sname": case "suser_name": case "user_name": case "system_user": case "original_login": case "host_name":
                     return P(n == "scope_identity" ? "@@identity" : n.StartsWith("error") || n == "host_name" ? n + "()" : "suser_sname()");
@@ -404,7 +406,7 @@ namespace System.Data.SqlClient
                 {
                     case "isnull": return Ty(a[0]) ?? Ty(a[1]);
                     case "count": case "len": case "charindex": case "datepart": case "object_id": case "columnproperty": case "error_number":
-                    case "error_severity": case "error_state": case "error_line": case "year": case "month": case "day": case "datalength": case "db_id":
+                    case "error_severity": case "error_state": case "error_line": case "year": case "month": case "day": case "datalength":
                         return TT.Int;
                     case "count_big": return TT.BigInt;
                     case "sum": { var t = Ty(a[0]); return t != null && (t.N == "int" || t.N == "smallint" || t.N == "tinyint" || t.N == "bit") ? TT.Int : t; }

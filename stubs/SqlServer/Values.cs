@@ -242,19 +242,8 @@ namespace System.Data.SqlClient
 
         static string DPart(string p)
         {
-            switch (p.ToLowerInvariant())
-            {
-                case "yy": case "yyyy": case "year": return "year";
-                case "qq": case "q": case "quarter": return "quarter";
-                case "mm": case "m": case "month": return "month";
-                case "dd": case "d": case "day": case "dy": case "y": case "dayofyear": return p.StartsWith("d") && p != "dy" && p != "dayofyear" ? "day" : "dayofyear";
-                case "wk": case "ww": case "week": return "week";
-                case "dw": case "weekday": return "weekday";
-                case "hh": case "hour": return "hour";
-                case "mi": case "n": case "minute": return "minute";
-                case "ss": case "s": case "second": return "second";
-                case "ms": case "millisecond": return "millisecond";
-            }
+            foreach (var n in new[] { "year yy yyyy", "quarter qq q", "month mm m", "dayofyear dy y", "day dd d", "week wk ww", "weekday dw", "hour hh", "minute mi n", "second ss s", "millisecond ms" })
+                if ((" " + n + " ").Contains(" " + p.ToLowerInvariant() + " ")) return n.Split(' ')[0];
             throw new TErr(155, "'" + p + "' is not a recognized datepart option.");
         }
 
@@ -334,12 +323,18 @@ namespace System.Data.SqlClient
                     }
                 case "newid": lock (Rnd) { var b = new byte[16]; Rnd.NextBytes(b); b[7] = (byte)(b[7] & 0x0f | 0x40); b[8] = (byte)(b[8] & 0x3f | 0x80); return new Guid(b).ToString().ToUpperInvariant(); }
                 case "concat": { var sb = new StringBuilder(); for (int i = 1; i < a.Length; i++) if (!Nul(a[i])) sb.Append(S(a[i])); return sb.ToString(); }
+            }
+            for (int i = 1; i < a.Length; i++) if (Nul(a[i])) return n == "quotename" && i > 1 ? (object)("[" + S(a[1]).Replace("]", "]]") + "]") : DBNull.Value;
+            switch (n)
+            {
                 case "charindex":
                     {
                         string f = S(a[1]), s = S(a[2]); int st = a.Length > 3 ? Math.Max((int)L(a[3]) - 1, 0) : 0;
                         if (f.Length == 0 || st > s.Length) return 0L;
                         return (long)(Conv.IndexCI(s, f, st) + 1);
                     }
+                case "upper": return S(a[1]).ToUpperInvariant();
+                case "lower": return S(a[1]).ToLowerInvariant();
                 case "len": return (long)S(a[1]).TrimEnd(' ').Length;
                 case "datalength": return a[1] is byte[] ? (long)((byte[])a[1]).Length : (long)S(a[1]).Length * 2;
                 case "left": case "right":
