@@ -13,7 +13,7 @@ using Mono.Data.Sqlite;
 namespace System.Data.SqlClient
 {
     internal class Var { public TT Type; public object Value; }
-    internal class ColMeta { public string Name; public TT Type; public bool Ident, NotNull, Pk; }
+    internal class ColMeta { public string Name; public TT Type; public bool Ident, Pk; }
     internal class ResultSet { public List<string> Names = new List<string>(); public List<object[]> Rows = new List<object[]>(); }
     internal class Arg { public string Name; public TT Type; public object Value; public bool Output; }
     internal class Cur { public SelectStatement Sel; public List<object[]> Rows; public int Pos; }
@@ -77,7 +77,7 @@ namespace System.Data.SqlClient
         public readonly List<string> Messages = new List<string>();
         public int Affected;
         public List<ResultSet> LastResults;
-        public readonly object Lock = new object();
+        readonly object Lock = new object();
 
         public Engine(string catalog, string login)
         {
@@ -186,7 +186,7 @@ namespace System.Data.SqlClient
                     {
                         var ty = r.GetString(2);
                         bool pk = Convert.ToInt64(r.GetValue(5)) > 0;
-                        m.Add(new ColMeta { Name = r.GetString(1), Type = TT.Parse(ty) ?? TT.NVar, Pk = pk, NotNull = Convert.ToInt64(r.GetValue(3)) != 0 || pk, Ident = pk && ty.ToUpperInvariant() == "INTEGER" });
+                        m.Add(new ColMeta { Name = r.GetString(1), Type = TT.Parse(ty) ?? TT.NVar, Pk = pk, Ident = pk && ty.ToUpperInvariant() == "INTEGER" });
                     }
             }
             if (m.Count == 0) m = null;
@@ -241,7 +241,7 @@ namespace System.Data.SqlClient
                 case "error_number()": return err == null ? (object)null : err.Num;
                 case "error_severity()": return err == null ? (object)null : err.Sev;
                 case "error_state()": return err == null ? (object)null : err.State;
-                case "error_line()": return err == null ? (object)null : 1;
+                case "error_line()": return err == null ? (object)null : err.Line;
                 case "error_procedure()": return null;
             }
             if (key.StartsWith("#c")) return curRow[int.Parse(key.Substring(2))];
@@ -409,7 +409,7 @@ namespace System.Data.SqlClient
             {
                 var m = errs[0].Message;
                 if (!m.StartsWith("Incorrect syntax")) m = "Incorrect syntax near '" + Regex.Match(sql.Substring(0, Math.Min(sql.Length, errs[0].Offset + 1)), @"([\w@#$.]+|[^\s\w])\s*$").Groups[1].Value + "'.";
-                throw new TErr(102, m);
+                throw new TErr(102, m) { Line = errs[0].Line };
             }
             return (TSqlScript)f;
         }
@@ -479,6 +479,7 @@ namespace System.Data.SqlClient
             }
             catch (TErr e)
             {
+                if (e.Line == 0) e.Line = s.StartLine;
                 lastErr = e.Num;
                 if (tryDepth > 0 || !e.StmtLevel) throw;
                 pending.Add(e);

@@ -11,8 +11,7 @@ namespace System.Data.SqlClient
 {
     public sealed class SqlException : DbException
     {
-        internal SqlException(string message, int number) : base(message) { HResult = -2146232060; Num = number; }
-        internal readonly int Num;
+        internal SqlException(string message) : base(message) { HResult = -2146232060; }
     }
 
     public sealed class SqlConnection : IDisposable
@@ -58,7 +57,7 @@ namespace System.Data.SqlClient
             if (Engine != null) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
             if (!Local(server))
                 throw new SqlException("A network-related or instance-specific error occurred while establishing a connection to SQL Server. The server was not found or was not accessible. " +
-                    "Verify that the instance name is correct and that SQL Server is configured to allow remote connections. (provider: TCP Provider, error: 0 - No such host is known.)", 53);
+                    "Verify that the instance name is correct and that SQL Server is configured to allow remote connections. (provider: TCP Provider, error: 0 - No such host is known.)");
             var cat = string.IsNullOrEmpty(catalog) ? "master" : catalog;
             var user = string.IsNullOrEmpty(login) ? Environment.UserName : login;
             try
@@ -66,12 +65,11 @@ namespace System.Data.SqlClient
                 if (cat.Equals("master", StringComparison.OrdinalIgnoreCase)) Engine.Create("master");
                 Engine = new Engine(cat, user);
             }
-            catch (TErr e) { throw new SqlException(e.Num == 4060 ? e.Message + Environment.NewLine + "Login failed for user '" + user + "'." : e.Message, e.Num); }
-            catch (Exception e) when (!(e is SqlException)) { throw new SqlException("Cannot open database \"" + cat + "\": " + e.Message, 4060); }
+            catch (TErr e) { throw new SqlException(e.Num == 4060 ? e.Message + Environment.NewLine + "Login failed for user '" + user + "'." : e.Message); }
+            catch (Exception e) when (!(e is SqlException)) { throw new SqlException("Cannot open database \"" + cat + "\": " + e.Message); }
         }
 
-        public void Close() { if (Engine != null) { Engine.Dispose(); Engine = null; } }
-        public void Dispose() { Close(); }
+        public void Dispose() { if (Engine != null) { Engine.Dispose(); Engine = null; } }
     }
 
     public sealed class SqlParameter
@@ -141,7 +139,7 @@ namespace System.Data.SqlClient
                 {
                     if (CommandType == CommandType.StoredProcedure) continue;  // a null Value means "use the default"
                     throw new SqlException("The parameterized query '(" + string.Join(",", Parameters.List.Select(x => x.Name + " " + x.TType.ToString().Replace("(-1)", "(max)"))) + ")" + text +
-                        "' expects the parameter '" + p.Name + "', which was not supplied.", 8178);
+                        "' expects the parameter '" + p.Name + "', which was not supplied.");
                 }
                 object v = p.Direction == ParameterDirection.Output || p.Value == null || p.Value is DBNull ? null : p.Value;
                 if (v != null)
@@ -153,8 +151,8 @@ namespace System.Data.SqlClient
             var e = conn.Engine;
             List<ResultSet> r;
             try { r = CommandType == CommandType.StoredProcedure ? e.RunProc(text, args) : e.RunBatch(text, args); }
-            catch (BatchFail f) { throw new SqlException(f.Message, f.Errs[0].Num); }
-            catch (TErr f) { throw new SqlException(f.Message, f.Num); }
+            catch (BatchFail f) { throw new SqlException(f.Message); }
+            catch (TErr f) { throw new SqlException(f.Message); }
             for (int i = 0; i < args.Count; i++)
                 if (args[i].Output)
                 {
@@ -203,7 +201,6 @@ namespace System.Data.SqlClient
                 return Cur.Rows[pos][i];
             }
         }
-        public void Close() { closed = true; }
-        public void Dispose() { Close(); }
+        public void Dispose() { closed = true; }
     }
 }

@@ -135,7 +135,6 @@ namespace System.Data.SqlClient
             scopes[scopes.Count - 1][alias] = what;
         }
         public void PushScope() { scopes.Add(new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)); }
-        public void PopScope() { scopes.RemoveAt(scopes.Count - 1); }
 
         public string From(TableReference t)
         {
@@ -190,7 +189,7 @@ namespace System.Data.SqlClient
                     case BooleanComparisonType.LessThanOrEqualTo: case BooleanComparisonType.NotGreaterThan: op = "<="; break;
                     default: op = "<>"; break;
                 }
-                return "(" + Ex(c.FirstExpression) + " " + op + " " + Ex(c.SecondExpression) + " COLLATE NOCASE)";
+                return "(" + Cmp(c.FirstExpression, c.SecondExpression) + " " + op + " " + Cmp(c.SecondExpression, c.FirstExpression) + " COLLATE NOCASE)";
             }
             if (b is BooleanBinaryExpression)
             {
@@ -221,9 +220,16 @@ namespace System.Data.SqlClient
             {
                 var x = (BooleanTernaryExpression)b;
                 return "(" + Ex(x.FirstExpression) + " COLLATE NOCASE" + (x.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? " NOT BETWEEN " : " BETWEEN ")
-                    + Ex(x.SecondExpression) + " AND " + Ex(x.ThirdExpression) + ")";
+                    + Cmp(x.SecondExpression, x.FirstExpression) + " AND " + Cmp(x.ThirdExpression, x.FirstExpression) + ")";
             }
             throw NotSup(b);
+        }
+
+        // A date/time string literal compared with a datetime value is compared in the stored form.
+        string Cmp(ScalarExpression e, ScalarExpression other)
+        {
+            var t = e is StringLiteral ? Ty(other) : null;
+            return t != null && t.IsDate ? "tf('cv', 'datetime', " + Ex(e) + ", NULL, NULL)" : Ex(e);
         }
 
         // ---- scalar expressions ----
@@ -412,7 +418,7 @@ namespace System.Data.SqlClient
                     case "sum": { var t = Ty(a[0]); return t != null && (t.N == "int" || t.N == "smallint" || t.N == "tinyint" || t.N == "bit") ? TT.Int : t; }
                     case "min": case "max": case "abs": case "round": case "floor": case "ceiling": case "avg": return Ty(a[0]);
                     case "getdate": case "getutcdate": case "sysdatetime": case "sysutcdatetime": return TT.DateTime;
-                    case "dateadd": return Ty(a[2]) ?? TT.DateTime;
+                    case "dateadd": { var t = Ty(a[2]); return t != null && t.IsDate ? t : TT.DateTime; }
                     case "newid": return TT.Guid;
                     case "scope_identity": case "ident_current": return new TT("numeric", 38);
                     default: return TT.NVar;

@@ -12,7 +12,7 @@ namespace System.Data.SqlClient
     // A T-SQL error: number, severity, state and message, as ERROR_*() report them.
     internal class TErr : Exception
     {
-        public int Num, Sev, State;
+        public int Num, Sev, State, Line;
         public bool StmtLevel;  // statement-terminating: outside TRY the batch goes on
         public TErr(int num, string msg, bool stmt = false, int sev = 16, int state = 1) : base(msg)
         { Num = num; Sev = sev; State = state; StmtLevel = stmt; }

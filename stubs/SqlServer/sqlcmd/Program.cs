@@ -100,7 +100,7 @@ namespace SqlCmd
             catch (BatchFail f)
             {
                 Print(e);
-                foreach (var x in f.Errs) Console.Error.WriteLine("Msg " + x.Num + ", Level " + x.Sev + ", State " + x.State + ", Server " + Environment.MachineName + "\n" + x.Message);
+                foreach (var x in f.Errs) Console.Error.WriteLine("Msg " + x.Num + ", Level " + x.Sev + ", State " + x.State + ", Server " + Environment.MachineName + ", Line " + x.Line + "\n" + x.Message);
                 return false;
             }
         }
