@@ -269,6 +269,7 @@ namespace Lannoza
         }
         private void tpStep1_Enter(object sender, EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             RefreshEditableTemplatesList();
         }
         private void cbStep1TemplateName_SelectedIndexChanged(object sender, EventArgs e)
@@ -349,6 +350,7 @@ namespace Lannoza
         }
         private void tpStep2_Enter(object sender, EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             if (SheetsConfigs.Count > 0)
             {
                 HelperClass.RestoreSheetListSettings(flpStep2Sheets, SheetsConfigs, ttEverything, ttMouseHover, DeletedSheetTableIDs, SheetsConfigs, tbStep2NumberOfSheets, true, errorProvider1);                
@@ -412,6 +414,7 @@ namespace Lannoza
         }
         private void tpStep3_Enter(object sender, EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             // The step 3 tab page's Enter event can fire without a real page change. This flag is
             // set only by Next in step 2 and Back in step 4, so the column tabs are rebuilt just
             // on those moves.
@@ -596,6 +599,7 @@ namespace Lannoza
         }
         private void tpStep4_Enter(object sender, EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             progressPanel2.Visible = false;
             btnStep4Execute.Enabled = true;
             btnStep4Execute.Text = "Generate";

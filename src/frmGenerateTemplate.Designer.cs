@@ -218,6 +218,7 @@ namespace Lannoza
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void tpStep1_Enter(object sender, System.EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             cbModelsToGenerate.Items.Clear();
             RefreshModelGroupsWithoutGeneratedTemplate();
         }
@@ -341,6 +342,7 @@ namespace Lannoza
         /* STEP 2 EVENTS */
         private void tpStep2_Enter(object sender, System.EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             //If there are existing settings - load those up and put them in step 2 gui. Else - load one instance with defaults.
             if (SheetsConfigs.Count > 0)
             {
@@ -445,6 +447,7 @@ namespace Lannoza
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void tpStep3_Enter(object sender, System.EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             if (step3RealEnterEvent)
             {
                 //This variable is used to control what will happen inside the SelectedIndexChanged event of the cbSheetToDefine control.
@@ -643,6 +646,7 @@ namespace Lannoza
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void tpStep4_Enter(object sender, System.EventArgs e)
         {
+            if (HelperClass.StepAlreadyEntered((TabPage)sender)) return;
             progressPanel1.Visible = false;
             btnStep4Execute.Enabled = true;
             btnStep4Execute.Text = "Generate";

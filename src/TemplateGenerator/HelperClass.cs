@@ -56,6 +56,17 @@ namespace Lannoza.TemplateGenerator
             return tableShortName;
         }
 
+        /// <summary>
+        /// Mono raises a step page's Enter when the step is selected and again whenever focus moves
+        /// into the page; true for those repeats, so each step is set up once per visit.
+        /// </summary>
+        public static bool StepAlreadyEntered(TabPage step)
+        {
+            if (step.Parent.Tag == step) return true;
+            step.Parent.Tag = step;
+            return false;
+        }
+
         public static void CancelButtonClick(Form parentForm)
         {
             var result1 = MessageBox.Show("Are You sure you want to exit Template Generator?\r\nAll changes will be discarded.",
@@ -77,7 +88,7 @@ namespace Lannoza.TemplateGenerator
         {
             parentPanel.SuspendLayout();
 
-            var gbSheetI = new GroupBox();
+            var gbSheetI = new IndexedGroupBox();
             gbSheetI.Size = new Size(750, 66);
             gbSheetI.Name = "gbSheet" + sheetNumber + "Id" + sheetTableID;
             gbSheetI.Text = "Sheet " + sheetNumber + " Config";
@@ -551,7 +562,7 @@ namespace Lannoza.TemplateGenerator
         {
             parentDTC.SuspendLayout();
 
-            TabPage tabPageN = new TabPage();
+            TabPage tabPageN = new IndexedTabPage();
             tabPageN.Text = "Column" + colNrForThisSheet.ToString();
             tabPageN.Name = "tpSheet" + sheetNrInDictionary.ToString() + "col" + colNrForThisSheet.ToString() + "Id" + dataColumnId;
             tabPageN.UseVisualStyleBackColor = true;
@@ -938,6 +949,8 @@ namespace Lannoza.TemplateGenerator
 
         public static void CollectColumnSettings(DraggableTabControl parentDTC, List<Sheet> sheetsConfigs, int sheetNr)
         {
+            // No tabs means they were already collected and removed (Mono raises a step page's Leave twice).
+            if (parentDTC.TabPages.Count == 0) return;
             var columns = new List<Sheet.Column>();
 
             for (var i = 0; i < parentDTC.TabPages.Count; i++)
@@ -1343,5 +1356,35 @@ namespace Lannoza.TemplateGenerator
 
             return "\"" + path + "\"";
         }
+    }
+
+    /// <summary>
+    /// Mono's ErrorProvider puts its icon window into the marked control's parent, right after the
+    /// control. These controls keep such windows last, so the fixed child indices above still hold.
+    /// </summary>
+    internal class IndexedControls : Control.ControlCollection
+    {
+        public IndexedControls(Control owner) : base(owner) { }
+
+        public override void Add(Control value)
+        {
+            base.Add(value);
+            foreach (Control c in this.Cast<Control>().Where(c => c.GetType().Name == "ErrorWindow").ToList()) base.SetChildIndex(c, Count - 1);
+        }
+
+        public override void SetChildIndex(Control child, int newIndex)
+        {
+            base.SetChildIndex(child, child.GetType().Name == "ErrorWindow" ? Count - 1 : newIndex);
+        }
+    }
+
+    internal class IndexedGroupBox : GroupBox
+    {
+        protected override ControlCollection CreateControlsInstance() { return new IndexedControls(this); }
+    }
+
+    internal class IndexedTabPage : TabPage
+    {
+        protected override ControlCollection CreateControlsInstance() { return new IndexedControls(this); }
     }
 }
