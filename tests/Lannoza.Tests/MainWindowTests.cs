@@ -56,6 +56,17 @@ namespace Lannoza.Tests
         }
 
         [Fact]
+        public void LoginThatIsNotInTheUsersTable_GetsUserIdMinusOne()
+        {
+            TestDatabase.Install("someone.else");
+            string message;
+
+            Assert.True(DBConnection.Connect("", "", "", "", out message));
+            Assert.Equal(-1, DBConnection.UserId);
+            Assert.Equal(0, DBConnection.IsAdministrator);
+        }
+
+        [Fact]
         public void ServerThatIsNotThisMachine_ShowsNotConnectedAndOpensConfiguration()
         {
             TestDatabase.ClearSettings();
