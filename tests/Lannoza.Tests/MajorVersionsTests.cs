@@ -1,31 +1,17 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class MajorVersionsTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Focuses a grid row and clicks it, as the user does before Modify or Delete.</summary>
-        static void ClickRow(GridControl grid, int row)
-        {
-            ((GridView)grid.MainView).FocusedRowHandle = row;
-            var bounds = grid.GetRowDisplayRectangle(row, false);
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
-        }
-
         static object Sql(string sql, int minorId, long modelId = 0)
         {
             using (SqlConnection cn = new SqlConnection(DBConnection.ConnectionString))
@@ -41,12 +27,9 @@ namespace Lannoza.Tests
         [Fact]
         public void MajorsAreCreatedCopiedAndDeletedNewestFirst()
         {
-            TestDatabase.Connect();
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
             string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
             var f = new frmMajorVersions();
             f.Show();
             var grid = Find<GridControl>(f, "gridControl1");

@@ -1,28 +1,15 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class ModelsGroupsTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Clicks the grid's first row as the user does to load it into the fields.</summary>
-        static void ClickGrid(GridControl grid)
-        {
-            var row = grid.GetRowDisplayRectangle(0, false);
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0) });
-        }
-
         static void Click(Form f, string button, params string[] expected)
         {
             Assert.Equal(expected, Dialogs.Answer(() => Find<SimpleButton>(f, button).PerformClick(), DialogResult.Yes));
@@ -55,7 +42,7 @@ namespace Lannoza.Tests
             Assert.Equal(model.ModelWatermark, view.GetRowCellValue(0, "ModelWatermark"));
             Assert.Equal(36, model.ModelWatermark.Length);
 
-            ClickGrid(grid);
+            ClickRow(grid, 0);
             Assert.Equal("PD", Find<TextBox>(f, "tbModelName").Text);
             Find<TextBox>(f, "tbModelName").Text = "LGD";
             Click(f, "btnModifyModel");
@@ -66,11 +53,11 @@ namespace Lannoza.Tests
             Click(f, "btnModifyModelGroup");
             Assert.Equal("Market", DataCollection.GetModelGroups().Single().Name);
 
-            ClickGrid(grid);
+            ClickRow(grid, 0);
             Click(f, "btnCopyWatermark");
             Assert.Equal(model.ModelWatermark, Clipboard.GetText());
 
-            ClickGrid(grid);
+            ClickRow(grid, 0);
             Click(f, "btnDeleteModel", "Confirmation: Are you sure you want to delete this Model?  All Data will be deleted.");
             Assert.Empty(DataCollection.GetModelsInGroup(group.Id));
             Assert.Equal(0, view.RowCount);
@@ -83,12 +70,8 @@ namespace Lannoza.Tests
         [Fact]
         public void GroupWithMajorsRefusesDeletion()
         {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Credit", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "PD", "", out message);
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
+            long groupId;
+            TestDatabase.ConnectWithModel(out groupId, true);
             var f = new frmModelsGroups();
             f.Show();
 

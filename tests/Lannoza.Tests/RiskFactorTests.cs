@@ -7,16 +7,12 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Lannoza.CoreModels;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class RiskFactorTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Runs SQL that no window of the program writes (test data); gives column v of each row.</summary>
         static List<string> Sql(string sql)
         {
@@ -39,15 +35,8 @@ namespace Lannoza.Tests
         /// <summary>One group and model with a major and segments East and West; gives their minors.</summary>
         static long[] ModelWithTwoMinors()
         {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "East", "", true, out message);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "West", "", true, out message);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true, "East", "West");
             long majorId = DataCollection.GetMajorsInGroup(groupId)[0].Id;
             return DataCollection.GetSegmentsInModel(modelId).Select(s => (long)DataCollection.GetMinorVersions(modelId, majorId, s.Id).Single().Id).ToArray();
         }

@@ -4,28 +4,18 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class SegmentStatusTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void SegmentIsSubmittedOnceAndUnsubmitted()
         {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true, "North");
             long majorId = DataCollection.GetMajorsInGroup(groupId)[0].Id;
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "North", "", true, out message);
 
             var f = new frmSegmentStatus();
             f.Show();

@@ -1,47 +1,20 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class SegmentsTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Clicks the grid as the user does to load its focused row into the fields.</summary>
-        static void ClickGrid(GridControl grid)
-        {
-            var row = grid.GetRowDisplayRectangle(0, false);
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0) });
-        }
-
-        /// <summary>A connected catalog with one group holding one model; gives the model's id.</summary>
-        static long GroupWithModel(bool withMajor)
-        {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            if (withMajor)
-            {
-                DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
-            }
-            return DataCollection.GetModelsInGroup(groupId)[0].Id;
-        }
-
         [Fact]
         public void SegmentIsCreatedModifiedAndDeleted()
         {
-            long modelId = GroupWithModel(true);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true);
             var f = new frmSegments();
             f.Show();
             var grid = Find<GridControl>(f, "gridControl1");
@@ -55,7 +28,7 @@ namespace Lannoza.Tests
             Assert.Equal("Yes", view.GetRowCellValue(0, "Enabled"));
             Assert.Equal("Northern region", DataCollection.GetSegmentsInModel(modelId).Single().SegmentDescription);
 
-            ClickGrid(grid);
+            ClickRow(grid, 0);
             Find<TextBox>(f, "tbSegmentName").Text = "South";
             Find<CheckBox>(f, "ckbEnabled").Checked = false;
             Assert.Empty(Dialogs.Answer(() => Find<SimpleButton>(f, "btnModifySegment").PerformClick()));
@@ -63,7 +36,7 @@ namespace Lannoza.Tests
             Assert.Equal("No", view.GetRowCellValue(0, "Enabled"));
             Assert.Equal("No", DataCollection.GetSegmentsInModel(modelId).Single().IsEnabled);
 
-            ClickGrid(grid);
+            ClickRow(grid, 0);
             var texts = Dialogs.Answer(() => Find<SimpleButton>(f, "btnDeleteSegment").PerformClick(), DialogResult.Yes);
             Assert.Single(texts, t => t.StartsWith("Confirmation:"));
             Assert.Equal(0, view.RowCount);
@@ -74,7 +47,8 @@ namespace Lannoza.Tests
         [Fact]
         public void CreationWithoutOpenMajorIsRefused()
         {
-            long modelId = GroupWithModel(false);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, false);
             var f = new frmSegments();
             f.Show();
 

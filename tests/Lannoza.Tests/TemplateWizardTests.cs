@@ -9,16 +9,12 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using Lannoza.TemplateGenerator;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class TemplateWizardTests
     {
-        static T Find<T>(Control f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Clicks a wizard button; no message may appear.</summary>
         static void Click(Control f, string name)
         {
@@ -110,16 +106,6 @@ namespace Lannoza.Tests
             });
         }
 
-        static long ModelInNewGroup()
-        {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            return DataCollection.GetModelsInGroup(groupId)[0].Id;
-        }
-
         static List<string> TableColumns(string table)
         {
             List<string> columns = new List<string>();
@@ -174,7 +160,8 @@ namespace Lannoza.Tests
         [Fact]
         public void CreatorWritesWorkbookTablesAndMetadata()
         {
-            long modelId = ModelInNewGroup();
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
             string path = Path.Combine(TestDatabase.TempFolder("creator"), "Assets.xlsx");
 
             Assert.StartsWith("Template Creation Successful:", CreateTemplate(path));
@@ -203,7 +190,8 @@ namespace Lannoza.Tests
         [Fact]
         public void EditorRenamesAddsAndRegenerates()
         {
-            long modelId = ModelInNewGroup();
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
             string folder = TestDatabase.TempFolder("editor");
             Assert.StartsWith("Template Creation Successful:", CreateTemplate(Path.Combine(folder, "Assets.xlsx")));
 
@@ -262,7 +250,8 @@ namespace Lannoza.Tests
         [Fact]
         public void SheetNameOfAnExistingTableIsRefused()
         {
-            long modelId = ModelInNewGroup();
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
             GeneratorAndEditorSQL.ExecuteSQLCommand("create table Data.Assets__" + modelId + " (Id int)");
             var f = new frmGenerateTemplate();
             Reset(f);

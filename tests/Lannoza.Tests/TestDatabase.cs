@@ -4,6 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Security.Principal;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -65,6 +67,29 @@ namespace Lannoza.Tests
             Assert.True(DBConnection.Connect("", "", "", "", out message), message);
         }
 
+        /// <summary>
+        /// Connects to a new catalog and makes, through DataCollection, one model group with one
+        /// model and, with withMajor, an open major holding the given segments. Gives the model's id.
+        /// </summary>
+        public static long ConnectWithModel(out long groupId, bool withMajor = false, params string[] segments)
+        {
+            Connect();
+            string message;
+            DataCollection.CreateModelGroup("Group", "", out message);
+            groupId = DataCollection.GetModelGroups()[0].Id;
+            DataCollection.CreateModel(groupId, "Model", "", out message);
+            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
+            if (withMajor)
+            {
+                DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
+            }
+            foreach (string segment in segments)
+            {
+                DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, segment, "", true, out message);
+            }
+            return modelId;
+        }
+
         public static string RepositoryRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -80,6 +105,26 @@ namespace Lannoza.Tests
             string dir = Path.Combine(Root, name);
             Directory.CreateDirectory(dir);
             return dir;
+        }
+    }
+
+    /// <summary>
+    /// Reaches a window's controls as the user does.
+    /// </summary>
+    static class Ui
+    {
+        public static T Find<T>(Control f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Focuses a grid row and clicks it, as the user does before Modify or Delete.</summary>
+        public static void ClickRow(GridControl grid, int row)
+        {
+            ((GridView)grid.MainView).FocusedRowHandle = row;
+            var bounds = grid.GetRowDisplayRectangle(row, false);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
         }
     }
 

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Lannoza.Tests.Ui;
 
 namespace Lannoza.Tests
 {
     public class UserActivitiesTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Runs SQL that no window of the program writes (test data).</summary>
         static void Sql(string sql)
         {
@@ -39,15 +35,8 @@ namespace Lannoza.Tests
         [Fact]
         public void UserHistoryListsTheRowsPublishedInTheRange()
         {
-            TestDatabase.Connect();
-            string message;
-            DataCollection.CreateModelGroup("Group", "", out message);
-            long groupId = DataCollection.GetModelGroups()[0].Id;
-            DataCollection.CreateModel(groupId, "Model", "", out message);
-            long modelId = DataCollection.GetModelsInGroup(groupId)[0].Id;
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out message);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "East", "", true, out message);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "West", "", true, out message);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true, "East", "West");
             var major = DataCollection.GetMajorsInGroup(groupId)[0];
             var minors = DataCollection.GetSegmentsInModel(modelId).Select(s => DataCollection.GetMinorVersions(modelId, major.Id, s.Id).Single().Id).ToArray();
             // East was published today; West is dated back to the last day of June 2020.

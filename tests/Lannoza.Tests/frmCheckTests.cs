@@ -12,14 +12,8 @@ namespace Lannoza.Tests
         [Fact]
         public void ListsPublishedRowsOfTheDataTables_AndTheErrorOfATableThatDoesNotExist()
         {
-            TestDatabase.Connect();
-            string msg;
-            DataCollection.CreateModelGroup("Group C", "", out msg);
-            long groupId = DataCollection.GetModelGroups().Single().Id;
-            DataCollection.CreateModel(groupId, "Model C", "", out msg);
-            long modelId = DataCollection.GetModelsInGroup(groupId).Single().Id;
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out msg);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "Segment C", "", true, out msg);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true, "Segment C");
             long majorId = DataCollection.GetMajorsInGroup(groupId).Single().Id;
             long segmentId = DataCollection.GetSegmentsInModel(modelId).Single().Id;
             long minorId = DataCollection.GetMinorVersions(modelId, majorId, segmentId).Single().Id;

@@ -16,14 +16,8 @@ namespace Lannoza.Tests
         [Fact]
         public void UserIsCreatedModifiedGivenAccessAndDeletedThroughTheWindow()
         {
-            TestDatabase.Connect();
-            string msg;
-            DataCollection.CreateModelGroup("Group U", "", out msg);
-            long groupId = DataCollection.GetModelGroups().Single().Id;
-            DataCollection.CreateModel(groupId, "Model U", "", out msg);
-            long modelId = DataCollection.GetModelsInGroup(groupId).Single().Id;
-            DataCollection.CreateMajor(groupId, DBConnection.UserId, false, out msg);
-            DataCollection.CreateSegment(groupId, modelId, DBConnection.UserId, "Segment U", "", true, out msg);
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId, true, "Segment U");
             long segmentId = DataCollection.GetSegmentsInModel(modelId).Single().Id;
 
             var f = new frmUsers();
