@@ -86,6 +86,13 @@ namespace DevExpress.StandIn
         internal readonly List<KeyValuePair<Rectangle, object>> Items = new List<KeyValuePair<Rectangle, object>>();
         internal object Hot, Pressed;
 
+        // Follows the hovered target of the owner, which is repainted when it changes.
+        internal HitMap(Control owner)
+        {
+            owner.MouseMove += (s, e) => { if (Move(e.Location)) owner.Invalidate(); };
+            owner.MouseLeave += (s, e) => { Hot = null; owner.Invalidate(); };
+        }
+
         internal void Add(Rectangle r, object o) { Items.Add(new KeyValuePair<Rectangle, object>(r, o)); }
 
         internal object At(Point p)
@@ -95,7 +102,7 @@ namespace DevExpress.StandIn
         }
 
         // Returns true when the hover target changed.
-        internal bool Move(Point p)
+        private bool Move(Point p)
         {
             var o = At(p);
             if (Equals(o, Hot)) return false;
