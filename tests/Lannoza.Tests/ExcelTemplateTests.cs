@@ -80,7 +80,7 @@ namespace Lannoza.Tests
             for (int i = 0; i < 200 && window == null; i++)
             {
                 Thread.Sleep(50);
-                window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WorkbookWindow");
+                window = Ui.SelectorWindow();
             }
             Assert.NotNull(window);
             DataGridView grid = (DataGridView)window.Controls[0];

@@ -28,7 +28,7 @@ namespace Lannoza.Tests
         /// <summary>Pumps messages until the condition holds (the wizards' workers report back on the UI thread).</summary>
         static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 800 && !done(); i++)
+            for (int i = 0; i < 2400 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(25);
@@ -79,13 +79,14 @@ namespace Lannoza.Tests
         {
             Find<Button>(f, "btnStep4ChooseStartingCell").PerformClick();
             Form window = null;
-            WaitFor(() => (window = Application.OpenForms.Cast<Form>().FirstOrDefault(w => w.GetType().Name == "WorkbookWindow")) != null);
+            WaitFor(() => (window = SelectorWindow()) != null);
             DataGridView grid = (DataGridView)window.Controls[0];
             MethodInfo onCellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
             window.BeginInvoke(new Action(() => onCellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 4) })));
             WaitFor(() => Find<TextBox>(f, "tbStep4ExcelInputRange").Text != "");
             window.BeginInvoke(new Action(window.Close));
-            WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(window));
+            var selector = (System.ComponentModel.BackgroundWorker)f.GetType().GetField("bgwExcelSelector", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            WaitFor(() => window.IsDisposed && !selector.IsBusy);
             Dialogs.Settle();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Principal;
 using System.Windows.Forms;
@@ -116,6 +117,19 @@ namespace Lannoza.Tests
         public static T Find<T>(Control f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>The selector window, which runs on a thread of its own as Excel would; that thread changes OpenForms while this one reads it.</summary>
+        public static Form SelectorWindow()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().FirstOrDefault(w => w.GetType().Name == "WorkbookWindow");
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         /// <summary>Focuses a grid row and clicks it, as the user does before Modify or Delete.</summary>
