@@ -101,6 +101,14 @@ namespace DevExpress.StandIn
             return null;
         }
 
+        // Ends a press: gives the pressed target when the mouse is released over it, else null.
+        internal object Release(Point p)
+        {
+            var o = Pressed;
+            Pressed = null;
+            return o != null && Equals(o, At(p)) ? o : null;
+        }
+
         // Returns true when the hover target changed.
         private bool Move(Point p)
         {
