@@ -42,6 +42,26 @@ namespace Lannoza.Tests
             f.GetType().GetMethod(f.GetType().Name + "_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
         }
 
+        /// <summary>Opens a wizard with its static state reset.</summary>
+        static T Open<T>() where T : Form, new()
+        {
+            var f = new T();
+            Reset(f);
+            f.Show();
+            Dialogs.Settle();
+            return f;
+        }
+
+        /// <summary>Opens the Template Creator and passes step 1 with the template "Assets".</summary>
+        static frmGenerateTemplate OpenCreatorAtSheets()
+        {
+            var f = Open<frmGenerateTemplate>();
+            Find<TextBox>(f, "tbNewTemplateName").Text = "Assets";
+            Find<TextBox>(f, "tbNewTemplateDesc").Text = "Asset register";
+            Click(f, "btnStep1next");
+            return f;
+        }
+
         /// <summary>Fills a step-2 sheet box as the user does: name, description, input area (0 Table, 1 Named Range).</summary>
         static void SetSheet(Control sheets, int index, string name, int inputArea)
         {
@@ -126,13 +146,7 @@ namespace Lannoza.Tests
         /// <summary>Runs the Template Creator through its steps: sheet "Asset List" (Table) and "Risks" (Named Range).</summary>
         static string CreateTemplate(string path)
         {
-            var f = new frmGenerateTemplate();
-            Reset(f);
-            f.Show();
-            Dialogs.Settle();
-            Find<TextBox>(f, "tbNewTemplateName").Text = "Assets";
-            Find<TextBox>(f, "tbNewTemplateDesc").Text = "Asset register";
-            Click(f, "btnStep1next");
+            var f = OpenCreatorAtSheets();
 
             var sheets = Find<FlowLayoutPanel>(f, "flpStep2Sheets");
             SetSheet(sheets, 0, "Asset List", 0);
@@ -196,10 +210,7 @@ namespace Lannoza.Tests
             string folder = TestDatabase.TempFolder("editor");
             Assert.StartsWith("Template Creation Successful:", CreateTemplate(Path.Combine(folder, "Assets.xlsx")));
 
-            var f = new frmAvailableTemplates();
-            Reset(f);
-            f.Show();
-            Dialogs.Settle();
+            var f = Open<frmAvailableTemplates>();
             Assert.Equal("Assets", Find<ComboBox>(f, "cbStep1TemplateName").Text);
             Click(f, "btnStep1next");
             var steps = Find<TabControl>(f, "tcEditTemplateSteps");
@@ -254,13 +265,7 @@ namespace Lannoza.Tests
             long groupId;
             long modelId = TestDatabase.ConnectWithModel(out groupId);
             GeneratorAndEditorSQL.ExecuteSQLCommand("create table Data.Assets__" + modelId + " (Id int)");
-            var f = new frmGenerateTemplate();
-            Reset(f);
-            f.Show();
-            Dialogs.Settle();
-            Find<TextBox>(f, "tbNewTemplateName").Text = "Assets";
-            Find<TextBox>(f, "tbNewTemplateDesc").Text = "Asset register";
-            Click(f, "btnStep1next");
+            var f = OpenCreatorAtSheets();
             var sheets = Find<FlowLayoutPanel>(f, "flpStep2Sheets");
             SetSheet(sheets, 0, "Assets", 0);
             Click(f, "btnStep2next");
