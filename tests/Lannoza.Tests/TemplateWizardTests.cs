@@ -28,7 +28,7 @@ namespace Lannoza.Tests
         /// <summary>Pumps messages until the condition holds (the wizards' workers report back on the UI thread).</summary>
         static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 2400 && !done(); i++)
+            for (int i = 0; i < 800 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(25);

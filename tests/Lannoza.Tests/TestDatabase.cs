@@ -26,6 +26,10 @@ namespace Lannoza.Tests
         {
             Environment.SetEnvironmentVariable("LANNOZA_SQL_DATA", Path.Combine(Root, "sqldata"));
             Directory.CreateDirectory(Path.Combine(Root, "sqldata"));
+            // Mono's WindowsFormsSynchronizationContext sends every BackgroundWorker completion to the
+            // thread that first used it. In the program that is the UI thread, so here it is the tests'
+            // thread, and not the thread of a selector window that the first test to show one opens.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         /// <summary>The login that the program looks up, as frmMain and DBConnection cut it.</summary>
