@@ -138,6 +138,9 @@ namespace Lannoza
                     clbSegments.Items.Add(segment, DataCollection.UserCanAccessSegment(userId, segment.Id));
                 }
             }
+            // Mono draws the ticks of the items added after Items.Clear() only as far as the first
+            // ticked one, so the whole list is drawn again.
+            clbSegments.Invalidate();
             fillingSegments = false;
         }
 

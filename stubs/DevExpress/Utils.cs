@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (commercial UI controls), written for Lannoza on plain Windows Forms.
-// It declares only what the program uses (see notes/devexpress.md); this file: DevExpress.Utils
-// and the painting helpers the other stand-in controls share.
+// It declares only what the program uses; this file: DevExpress.Utils and the painting helpers
+// the other stand-in controls share.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
