@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Lannoza
@@ -24,7 +26,7 @@ namespace Lannoza
 
         /// <summary>
         /// Shows the log file of the picked day as EventLogs.WriteEvent wrote it: the name is built
-        /// the same way from the LogFile folder, so it is the same file on every platform. Each line
+        /// the same way from the LogFile folder, so it is the same file on every platform. Each entry
         /// "dd.MM.yyyy HH:mm:ss - event - type" is split at its first and its last " - ", because
         /// the event text may contain " - " itself. A day without a file gives an empty grid.
         /// </summary>
@@ -51,19 +53,33 @@ namespace Lannoza
                 if (File.Exists(logFileName))
                 {
                     lblMessage.Text = "";
+                    // An event text with line breaks spans several lines of the file: a line that
+                    // does not begin with "dd.MM.yyyy HH:mm:ss - " is the rest of the entry before it,
+                    // joined with a space so that the grid's one-line cell shows all of it.
+                    List<string> entries = new List<string>();
                     foreach (string line in File.ReadAllLines(logFileName))
                     {
-                        int first = line.IndexOf(" - ");
-                        int last = line.LastIndexOf(" - ");
-                        // A line without both separators (the rest of a multi-line message) is
-                        // shown whole as an event.
-                        if (first < 0 || first == last)
+                        if (entries.Count > 0 && !Regex.IsMatch(line, @"^\d\d\.\d\d\.\d{4} \d\d:\d\d:\d\d - "))
                         {
-                            dt.Rows.Add("", line, "");
+                            entries[entries.Count - 1] += " " + line;
                         }
                         else
                         {
-                            dt.Rows.Add(line.Substring(0, first), line.Substring(first + 3, last - first - 3), line.Substring(last + 3));
+                            entries.Add(line);
+                        }
+                    }
+                    foreach (string entry in entries)
+                    {
+                        int first = entry.IndexOf(" - ");
+                        int last = entry.LastIndexOf(" - ");
+                        // An entry without both separators is shown whole as an event.
+                        if (first < 0 || first == last)
+                        {
+                            dt.Rows.Add("", entry, "");
+                        }
+                        else
+                        {
+                            dt.Rows.Add(entry.Substring(0, first), entry.Substring(first + 3, last - first - 3), entry.Substring(last + 3));
                         }
                     }
                 }
