@@ -433,14 +433,6 @@ namespace Lannoza
                         }
                     }
 
-                    //protect each sheet if sheet protection is set to true before MvC operation begins
-                    if (currentSheet.SheetIsProtected == true)
-                    {
-                        // Protect is called with no password and only after all cells, names and
-                        // validation are set, because later edits to a protected sheet would fail.
-                        ExcelWorksheet.Protect();
-                    }
-
                     //clean-up after each sheet for memory reasons
                     COMObjectCleanup(ExcelWorksheet);
                 }
@@ -530,6 +522,15 @@ namespace Lannoza
                     //set to some non-DATA sheet
                     CurrentExcelWindow.Activate();
                     COMObjectCleanup(CurrentExcelWindow);
+                }
+
+                //protect each sheet if sheet protection is set to true after MvC operation ends
+                foreach (Sheet protectedSheet in sheetsConfigs.Where(s => s.SheetIsProtected == true))
+                {
+                    // Protect is called with no password and only after all cells, names,
+                    // validation, shapes and hyperlinks are set, because later edits to a
+                    // protected sheet would fail.
+                    ((Excel.Worksheet)ExcelWorkbook.Sheets[protectedSheet.SheetSQLName.ToUpper()]).Protect();
                 }
 
                 //set first sheet as the active sheet that will open first when opening excel after MvC

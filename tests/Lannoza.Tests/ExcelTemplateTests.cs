@@ -69,6 +69,30 @@ namespace Lannoza.Tests
         }
 
         [Fact]
+        public void ProtectedSheetWithTheAlternativeLayoutIsSavedProtectedWithItsNavigationButtons()
+        {
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
+            Sheet assets = new Sheet("Asset List", 1, "", true, 0, 1);
+            assets.Columns.Add(new Sheet.Column(1, 0, "Name", 0, false));
+            Sheet risks = new Sheet("Risks", 2, "", false, 1, 2);
+            risks.Columns.Add(new Sheet.Column(1, 0, "Risk", 0, false));
+            string path = Path.Combine(TestDatabase.TempFolder("protected"), "Template.xlsx");
+
+            Assert.Empty(Dialogs.Answer(() => ExcelOperations.CreateExcelFile((int)modelId, new List<Sheet> { assets, risks }, path, 5, 2, true)));
+
+            using (XLWorkbook workbook = new XLWorkbook(path))
+            {
+                IXLWorksheet protectedSheet = workbook.Worksheet("ASSET_LIST");
+                Assert.True(protectedSheet.IsProtected);
+                Assert.False(workbook.Worksheet("RISKS").IsProtected);
+                // The stand-in keeps each navigation button as the cell under it, linked to its sheet.
+                Assert.Equal(new[] { "ASSET_LIST!A1", "RISKS!A1" }, protectedSheet.Hyperlinks.Select(h => h.InternalAddress));
+                Assert.Equal("RISKS", protectedSheet.Hyperlinks.Last().Cell.GetString());
+            }
+        }
+
+        [Fact]
         public void SelectorReportsTheClickedCellAndReturnsWhenClosed()
         {
             string path = Path.Combine(TestDatabase.TempFolder("selector"), "Selector.xlsx");
