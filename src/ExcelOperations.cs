@@ -65,9 +65,9 @@ namespace Lannoza
         /// </summary>
         public static void CreateExcelFile(int selectedStep1ModelId, List<Sheet> sheetsConfigs, string excelFileSaveLocation, int dataRangeStartingRow, int dataRangeStartingColumn, bool useAlternativeExcelLayout)
         {
-            Excel.Application ExcelApp;
-            Excel.Workbooks Workbooks;
-            Excel.Workbook ExcelWorkbook;
+            Excel.Application ExcelApp = null;
+            Excel.Workbooks Workbooks = null;
+            Excel.Workbook ExcelWorkbook = null;
             Excel.Worksheet ExcelWorksheet;
             Excel.Worksheet ExcelWorksheetDataSheet;
 
@@ -586,6 +586,17 @@ namespace Lannoza
             catch (Exception e)
             {
                 string error = "Error: " + e.Message + " Line: " + e.Source;
+                // Excel is closed without saving and released here too, so a failed run leaves no
+                // Excel behind; the error goes on to the caller, which reports it.
+                if (ExcelApp != null)
+                {
+                    ExcelApp.DisplayAlerts = false;
+                    ExcelApp.Quit();
+                    COMObjectCleanup(ExcelWorkbook);
+                    COMObjectCleanup(Workbooks);
+                    COMObjectCleanup(ExcelApp);
+                }
+                throw;
             }
         }
 

@@ -265,6 +265,7 @@ namespace Lannoza
                         reader["Description"].ToString()
                     ));
                 }
+                reader.Dispose();
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception exc)
@@ -296,6 +297,7 @@ namespace Lannoza
                         reader["ModelWatermark"].ToString()
                     ));
                 }
+                reader.Dispose();
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception exc)

@@ -115,13 +115,14 @@ namespace Lannoza
         {
             bool Duplicates = false;
 
-            string nameToCheck = parentPanel.Controls[sheetNumber - 1].Controls[1].Text.Trim().ToUpper();
+            string nameToCheck = parentPanel.Controls[sheetNumber - 1].Controls[1].Text.Trim().Replace(" ", "_").ToUpper();
 
             for (int i = 0; i < parentPanel.Controls.Count; i++)
             {
-                // The comparison trims and ignores case, and skips the sheet being checked by its
-                // position. Both sheets of a matching pair are reported.
-                if ((parentPanel.Controls[i].Controls[1].Text.Trim().ToUpper() == nameToCheck) && (sheetNumber != (i + 1)))
+                // The comparison trims, ignores case and takes a space as the underscore that the
+                // SQL table name gets, and skips the sheet being checked by its position. Both
+                // sheets of a matching pair are reported.
+                if ((parentPanel.Controls[i].Controls[1].Text.Trim().Replace(" ", "_").ToUpper() == nameToCheck) && (sheetNumber != (i + 1)))
                 {
                     return true;
                 }

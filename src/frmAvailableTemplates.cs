@@ -21,7 +21,8 @@ namespace Lannoza
         }
         /// <summary>
         /// The wizard state is kept in static fields, which outlive this form instance. They are
-        /// reset here to the same values the designer file initialises them with.
+        /// reset here, when the form is closed (a form raises no Leave), to the same values the
+        /// designer file initialises them with.
         /// </summary>
         private void frmAvailableTemplates_Leave(object sender, EventArgs e)
         {
@@ -333,6 +334,14 @@ namespace Lannoza
         }
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A failed load stays on step 1 and is not recorded, so Next reads the template again.
+            if (e.Error != null)
+            {
+                progressPanel1.Visible = false;
+                btnStep1next.Enabled = true;
+                MessageBox.Show("The Template settings could not be read from the Database.\r\n" + e.Error.Message, "Template Editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             // The loaded id is recorded only after loading finishes, so pressing Next again for
             // the same template skips the reload.
             step1LastLoadedSQLsettingsForTemplateId = selectedStep1TemplateId;
@@ -428,6 +437,7 @@ namespace Lannoza
                 // sheet with that position must exist in SheetsConfigs, because FirstOrDefault
                 // returns null otherwise.
                 step3SelectedSheetDictionaryNumber = cbStep3SheetToDefine.SelectedIndex + 1;
+                step3PreviouslySelectedSheetDictionaryNumber = step3SelectedSheetDictionaryNumber;
                 step3SheetToDefineChangedInUI = true;
 
                 Sheet sht = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
@@ -635,11 +645,20 @@ namespace Lannoza
             ExcelOperations.CreateExcelFile(LastModifiedTemplateSettings.ModelId, frmAvailableTemplates.SheetsConfigs, frmAvailableTemplates.excelTemplateLocation, frmAvailableTemplates.step4ExcelDataRangeStartingRow, frmAvailableTemplates.step4ExcelDataRangeStartingColumn, frmAvailableTemplates.step4UseAlternativeExcelLayout);
         }
         /// <summary>
-        /// The database write starts only after the Excel file step has finished. This handler runs
-        /// on the UI thread, so it can update the progress panel directly.
+        /// The database write starts only after the Excel file step has finished, and only when the
+        /// file was written. This handler runs on the UI thread, so it can update the progress
+        /// panel directly.
         /// </summary>
         private void backgroundWorker2_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                progressPanel2.Visible = false;
+                btnStep4Execute.Enabled = true;
+                btnStep4Execute.Text = "Generate";
+                MessageBox.Show("The Template Excel file could not be created.\r\n" + e.Error.Message, "Template Update Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             progressPanel2.Description = "Writing Template to Database...";
             backgroundWorker3.RunWorkerAsync();
         }
@@ -667,12 +686,18 @@ namespace Lannoza
         }
         private void backgroundWorker3_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // Generate and Back stay disabled after a successful save, so the same changes cannot
-            // be submitted twice.
+            // Generate and Back stay disabled after the save, whether it worked or not, so the same
+            // changes cannot be submitted twice.
             progressPanel2.Visible = false;
             btnStep4Execute.Enabled = false;
             btnStep4back.Enabled = false;
             btnStep4Execute.Text = "Done!";
+            if (e.Error != null)
+            {
+                btnStep4Execute.Text = "Failed";
+                MessageBox.Show("The Template could not be written to the Database.\r\n" + e.Error.Message, "Template Update Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (MessageBox.Show("Your Template was updated successfully.\r\nYou can come back to Template Editor to make further changes at any time.\r\nPress OK to close Template Editor", "Template Update Successful", MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
             {
                 Close();
@@ -682,6 +707,7 @@ namespace Lannoza
         {
             progressPanel2.Description = "Loading Excel Selector...";
             progressPanel2.Visible = true;
+            btnStep4ChooseStartingCell.Enabled = false;
             bgwExcelSelector.RunWorkerAsync();
         }
         private void bgwExcelSelector_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -700,6 +726,7 @@ namespace Lannoza
         private void bgwExcelSelector_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             progressPanel2.Visible = false;
+            btnStep4ChooseStartingCell.Enabled = true;
         }
         private void ckbUseAlternativeExcelLayout_CheckedChanged(object sender, EventArgs e)
         {

@@ -43,7 +43,7 @@ namespace Lannoza
         #region Methods
 
         /// <summary>
-        /// Handles the 1 Leave event of the frmGenerateTemplate control.
+        /// Handles the FormClosed event of the frmGenerateTemplate form (a form raises no Leave).
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -458,6 +458,7 @@ namespace Lannoza
                 HelperClass.RefreshSheetsToDefine(cbSheetToDefine, SheetsConfigs, step3SelectedSheetDictionaryNumber);
 
                 step3SelectedSheetDictionaryNumber = cbSheetToDefine.SelectedIndex + 1;
+                step3PreviouslySelectedSheetDictionaryNumber = step3SelectedSheetDictionaryNumber;
                 step3SheetToDefineChangedInUI = true;
 
                 Lannoza.TemplateGenerator.Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
@@ -710,6 +711,15 @@ namespace Lannoza
         /// <param name="e">The <see cref="System.ComponentModel.RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            //A failed Excel file stops here, so nothing is written to the database and Generate can be pressed again.
+            if (e.Error != null)
+            {
+                progressPanel1.Visible = false;
+                btnStep4Execute.Enabled = true;
+                btnStep4Execute.Text = "Generate";
+                System.Windows.Forms.MessageBox.Show("The Template Excel file could not be created.\r\n" + e.Error.Message, "Template Creation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             //backgroundWorker1 - Excel Creation Worker is done, moving to backgroundWorker2 (Template to DB) now.
             progressPanel1.Description = "Writing Template to Database...";
             backgroundWorker2.RunWorkerAsync();
@@ -764,7 +774,12 @@ namespace Lannoza
             btnStep4Execute.Enabled = false;
             btnStep4back.Enabled = false;
             btnStep4Execute.Text = "Done!";
-            
+            if (e.Error != null)
+            {
+                btnStep4Execute.Text = "Failed";
+                System.Windows.Forms.MessageBox.Show("The Template could not be written to the Database.\r\n" + e.Error.Message, "Template Creation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if (System.Windows.Forms.MessageBox.Show("Your Template was created successfully.\r\nYou can use Template Editor to change Your template at any time.\r\nPress OK to close Template Creator", "Template Creation Successful",
                     MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
@@ -793,6 +808,7 @@ namespace Lannoza
             //Launching the Excel Range Selector
             progressPanel1.Description = "Loading Excel Selector...";
             progressPanel1.Visible = true;
+            btnStep4ChooseStartingCell.Enabled = false;
             bgwExcelSelector.RunWorkerAsync();
         }
 
@@ -814,6 +830,7 @@ namespace Lannoza
         private void bgwExcelSelector_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             progressPanel1.Visible = false;
+            btnStep4ChooseStartingCell.Enabled = true;
         }
 
         /// <summary>
@@ -1714,7 +1731,7 @@ namespace Lannoza
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "frmGenerateTemplate";
             this.Text = "Generate New Template";
-            this.Leave += new System.EventHandler(this.frmGenerateTemplate_Leave);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmGenerateTemplate_Leave);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.tcGenerateTemplateSteps.ResumeLayout(false);
             this.tpStep1.ResumeLayout(false);

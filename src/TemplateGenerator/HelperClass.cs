@@ -118,6 +118,7 @@ namespace Lannoza.TemplateGenerator
                     parentPanel.ScrollControlIntoView(gbSheeToScroll);
                     parentPanel.ResumeLayout();
 
+                    universalTooltip?.Dispose();
                     universalTooltip = new ToolTip();
                     universalTooltip.IsBalloon = true;
                     universalTooltip.ToolTipIcon = ToolTipIcon.Error;
@@ -568,8 +569,8 @@ namespace Lannoza.TemplateGenerator
             tabPageN.UseVisualStyleBackColor = true;
             tabPageN.Paint += (sender, e) =>
             {
-                SolidBrush sb = new SolidBrush(SystemColors.Control);
-                e.Graphics.FillRectangle(sb, e.ClipRectangle);
+                using (SolidBrush sb = new SolidBrush(SystemColors.Control))
+                    e.Graphics.FillRectangle(sb, e.ClipRectangle);
             };
             tabPageN.Disposed += (sender, e) =>
             {
@@ -595,6 +596,7 @@ namespace Lannoza.TemplateGenerator
 
                 if (((TextBox)sender).Text.Trim() == "" || (!InputValidation.IsValidSQLName(((TextBox)sender).Text)))
                 {
+                    universalTooltip?.Dispose();
                     universalTooltip = new ToolTip();
                     universalTooltip.IsBalloon = true;
                     universalTooltip.ToolTipIcon = ToolTipIcon.Error;
@@ -609,6 +611,7 @@ namespace Lannoza.TemplateGenerator
                 {
                     if (InputValidation.ColumnNameInSelectedSheetIsDuplicated(((TextBox)sender).Text, parentDTC))
                     {
+                        universalTooltip?.Dispose();
                         universalTooltip = new ToolTip();
                         universalTooltip.IsBalloon = true;
                         universalTooltip.ToolTipIcon = ToolTipIcon.Error;
@@ -654,6 +657,10 @@ namespace Lannoza.TemplateGenerator
                 }
                 else
                 {
+                    // Values already saved for this column are deleted when the template is saved.
+                    if (((ComboBox)sender).Parent.Controls.Count > 7)
+                        foreach (ListViewItem lvi in ((ListViewReorderable)((ComboBox)sender).Parent.Controls[7].Controls[3]).Items)
+                            if (ResolveSheetOrColNr(3, lvi.Name) != "0") deletedListValueIDs.Add(Convert.ToInt32(ResolveSheetOrColNr(3, lvi.Name)));
                     RemoveColListOfValsModule((TabPage)((ComboBox)sender).Parent);
                 }
             };
@@ -865,7 +872,8 @@ namespace Lannoza.TemplateGenerator
                 {
                     MessageBox.Show("There is already an item called 'Value1' in the list. You need to rename it before you can add more items.");
 
-                    foreach (ListViewItem item in ((ListViewReorderable)sender).Items)
+                    // The last one is the item just added; an older one may be saved already.
+                    foreach (ListViewItem item in ((ListViewReorderable)sender).Items.Cast<ListViewItem>().Reverse())
                     {
                         if (item.Text.ToUpper() == "VALUE1")
                         {
@@ -1049,7 +1057,8 @@ namespace Lannoza.TemplateGenerator
                 Filter = "Excel Workbook|*.xlsx",
                 Title = "Choose Excel Template Location"
             };
-            saveFileDialog.ShowDialog();
+            // A cancelled dialog keeps the location shown before.
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return tbExcelLocation.Text;
 
             returnLoc = saveFileDialog.FileName;
             tbExcelLocation.Text = returnLoc;
@@ -1178,7 +1187,7 @@ namespace Lannoza.TemplateGenerator
                 }
                 insertStatement2 = insertStatement2 + "@MinorId)";
                 var deleteStatement = "delete from Data." + sheetConfig.SheetSQLName +
-                                      "__" + selectedStep1ModelId.ToString() + " where " + sheetConfig.SheetSQLName + "Id = @" +
+                                      "__" + selectedStep1ModelId.ToString() + " where " + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString() + "Id = @" +
                                       sheetConfig.SheetSQLName + "Id";
 
                 if (sheetConfig.SheetTableId == 0)

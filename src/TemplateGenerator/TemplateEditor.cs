@@ -109,8 +109,6 @@ namespace Lannoza.TemplateGenerator
                 var cmd = new SqlCommand(DBConnection.DB + ".Conf.getEditableTemplates", DBConnection.sqlConnection);
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                // The reader is never closed here. On the shared connection, a later command may
-                // fail until this reader is released.
                 var reader = cmd.ExecuteReader();
 
                 while (reader.Read())
@@ -129,6 +127,7 @@ namespace Lannoza.TemplateGenerator
                             reader["ModelWatermark"].ToString()
                             ));
                 }
+                reader.Dispose();
 
                 // The cursor is reset on both paths, because a wait cursor left behind would stay
                 // after an error.
@@ -169,6 +168,7 @@ namespace Lannoza.TemplateGenerator
                             Convert.ToInt32(reader["SheetPositionIndex"])
                             ));
                 }
+                reader.Dispose();
 
                 Cursor.Current = Cursors.Default;
             }
@@ -207,6 +207,7 @@ namespace Lannoza.TemplateGenerator
                         Convert.ToBoolean(reader["IsCalculatedBit"])
                         ));
                 }
+                reader.Dispose();
 
                 // All columns are read before the sheet is touched, so a failed read leaves its
                 // previous columns in place.
@@ -242,6 +243,7 @@ namespace Lannoza.TemplateGenerator
                     values.Add(
                         new Sheet.Column.ListValue(Convert.ToInt32(reader["ValueId"]), reader["Value"].ToString(), Convert.ToInt32(reader["ValuePosition"])));
                 }
+                reader.Dispose();
 
                 Cursor.Current = Cursors.Default;
             }

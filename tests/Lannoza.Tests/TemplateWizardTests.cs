@@ -100,6 +100,8 @@ namespace Lannoza.Tests
             Find<Button>(f, "btnStep4ChooseStartingCell").PerformClick();
             Form window = null;
             WaitFor(() => (window = SelectorWindow()) != null);
+            // A second click while the selector is open starts nothing.
+            Find<Button>(f, "btnStep4ChooseStartingCell").PerformClick();
             DataGridView grid = (DataGridView)window.Controls[0];
             MethodInfo onCellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
             window.BeginInvoke(new Action(() => onCellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 4) })));
@@ -115,6 +117,18 @@ namespace Lannoza.Tests
         {
             Find<TextBox>(f, "tbExcelLocation").Text = path;
             f.GetType().GetField("excelTemplateLocation").SetValue(null, path);
+        }
+
+        /// <summary>Clicks Generate on a file that cannot be written (a folder); gives the one message shown.</summary>
+        static string GenerateFails(Form f, string folder)
+        {
+            SetExcelLocation(f, folder);
+            Button generate = Find<Button>(f, "btnStep4Execute");
+            return Dialogs.Answer(() =>
+            {
+                generate.PerformClick();
+                WaitFor(() => generate.Enabled);
+            }).Single();
         }
 
         /// <summary>Clicks Generate and answers the closing message; gives the messages shown.</summary>
@@ -146,6 +160,12 @@ namespace Lannoza.Tests
         /// <summary>Runs the Template Creator through its steps: sheet "Asset List" (Table) and "Risks" (Named Range).</summary>
         static string CreateTemplate(string path)
         {
+            return string.Join("|", Generate(FillCreator(path)));
+        }
+
+        /// <summary>Takes the Template Creator to step 4 with the sheets of CreateTemplate.</summary>
+        static frmGenerateTemplate FillCreator(string path)
+        {
             var f = OpenCreatorAtSheets();
 
             var sheets = Find<FlowLayoutPanel>(f, "flpStep2Sheets");
@@ -169,7 +189,7 @@ namespace Lannoza.Tests
 
             SetExcelLocation(f, path);
             PickStartingCell(f);
-            return string.Join("|", Generate(f));
+            return f;
         }
 
         [Fact]
@@ -189,6 +209,15 @@ namespace Lannoza.Tests
             }
             Assert.Equal(new[] { "Asset_List__" + modelId + "Id", "Name", "Acquired", "Cost", "Category", "MinorId" }, TableColumns("Asset_List__" + modelId));
             Assert.Equal(new[] { "Risks__" + modelId + "Id", "Risk", "Level", "MinorId" }, TableColumns("Risks__" + modelId));
+            using (SqlConnection cn = new SqlConnection(DBConnection.ConnectionString))
+            {
+                // The stored delete statement removes a row by its key.
+                cn.Open();
+                new SqlCommand("insert into Data.Asset_List__" + modelId + " (Name, MinorId) values ('Crane', 1)", cn).ExecuteNonQuery();
+                SqlCommand delete = new SqlCommand((string)new SqlCommand("select DeleteCommand from Conf.DataTables where TableName = 'Data.Asset_List__" + modelId + "'", cn).ExecuteScalar(), cn);
+                delete.Parameters.Add("@Asset_ListId", System.Data.SqlDbType.Int).Value = 1;
+                Assert.Equal(1, delete.ExecuteNonQuery());
+            }
 
             TemplateEditorModel template = TemplateEditorSQL.GetEditableTemplates().Single();
             Assert.Equal("Assets", template.TemplateName);
@@ -257,6 +286,70 @@ namespace Lannoza.Tests
                 Assert.Equal("DATA!$A$150:$A$152", assets.Cell("E6").GetDataValidation().Value);
                 Assert.Equal("RISK_REGISTER!$B$6:$C$26", workbook.DefinedName("RISK_REGISTER").RefersTo);
             }
+        }
+
+        [Fact]
+        public void CreatorWritesNothingWhenTheWorkbookCannotBeSaved()
+        {
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
+            string folder = TestDatabase.TempFolder("creator-unwritable");
+            var f = FillCreator(folder);
+
+            Assert.StartsWith("Template Creation Failed:", GenerateFails(f, folder));
+            Assert.Empty(TemplateEditorSQL.GetEditableTemplates());
+            Assert.Empty(TableColumns("Asset_List__" + modelId));
+
+            SetExcelLocation(f, Path.Combine(folder, "Assets.xlsx"));
+            Assert.StartsWith("Template Creation Successful:", string.Join("|", Generate(f)));
+            Assert.Single(TemplateEditorSQL.GetEditableTemplates());
+        }
+
+        [Fact]
+        public void EditorKeepsColumnsOfTheShownSheetAndStartsAgainWhenReopened()
+        {
+            long groupId;
+            long modelId = TestDatabase.ConnectWithModel(out groupId);
+            string folder = TestDatabase.TempFolder("editor-sheets");
+            Assert.StartsWith("Template Creation Successful:", CreateTemplate(Path.Combine(folder, "Assets.xlsx")));
+            string[] assetColumns = { "Asset_List__" + modelId + "Id", "Name", "Acquired", "Cost", "Category", "MinorId" };
+
+            var f = Open<frmAvailableTemplates>();
+            Click(f, "btnStep1next");
+            var steps = Find<TabControl>(f, "tcEditTemplateSteps");
+            WaitFor(() => steps.SelectedIndex == 1);
+            Click(f, "btnStep2next");
+            // Risks is shown in step 3 and then removed in step 2, so step 3 shows Asset List again.
+            Find<ComboBox>(f, "cbStep3SheetToDefine").SelectedIndex = 1;
+            Dialogs.Settle();
+            Click(f, "btnStep3back");
+            Assert.Single(Dialogs.Answer(() => Find<Button>(f, "btnStep2SheetsDecrease").PerformClick(), DialogResult.Yes));
+            Click(f, "btnStep2next");
+            var columns = Find<TabControl>(f, "dtcStep3ColConfig");
+            columns.TabPages[2].Controls[1].Text = "Unit Cost";
+            Click(f, "btnStep3next");
+            Assert.Equal(3, steps.SelectedIndex);
+
+            PickStartingCell(f);
+            Assert.StartsWith("Template Update Failed:", GenerateFails(f, folder));
+            Assert.Equal(assetColumns, TableColumns("Asset_List__" + modelId));
+            Assert.NotEmpty(TableColumns("Risks__" + modelId));
+            Click(f, "btnStep4back");
+            Assert.Equal(new[] { "Name", "Acquired", "Unit Cost", "Category" }, columns.TabPages.Cast<TabPage>().Select(t => t.Controls[1].Text));
+
+            // Closed and opened again from the ribbon, the editor starts again: step 4 offers the
+            // default file and no starting cell, not those of the closed session.
+            Assert.Single(Dialogs.Answer(() => Find<Button>(f, "btnStep3Cancel").PerformClick(), DialogResult.Yes));
+            var g = new frmAvailableTemplates();
+            g.Show();
+            Dialogs.Settle();
+            Click(g, "btnStep1next");
+            WaitFor(() => Find<TabControl>(g, "tcEditTemplateSteps").SelectedIndex == 1);
+            Click(g, "btnStep2next");
+            Click(g, "btnStep3next");
+            Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\Assets.xlsx", Find<TextBox>(g, "tbExcelLocation").Text);
+            Assert.Equal("", Find<TextBox>(g, "tbStep4ExcelInputRange").Text);
+            g.Close();
         }
 
         [Fact]
