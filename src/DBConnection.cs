@@ -148,9 +148,7 @@ namespace Lannoza
                     if (result != null)
                     {
                         ReturnValue = true;
-                        // Convert.ToInt16 throws OverflowException for ids above 32767, and that
-                        // is not caught here.
-                        UserId = Convert.ToInt16(result);
+                        UserId = Convert.ToInt32(result);
                     }
                     else
                     {

@@ -1481,12 +1481,12 @@ namespace Lannoza
         /// </summary>
         public static void CreateSegment(long modelGroupId, long modelId, int userId, string segmentName, string segmentDescription, bool isEnabled, out string errorMessage)
         {
-            // Because of "order by MajorId desc", when more than one major is open the assignment
-            // keeps the last row read, which is the lowest MajorId. The new segment's id is taken
-            // with @@IDENTITY straight after its insert and is used as the minor's SegmentId.
+            // "top 1 ... order by MajorId desc" keeps the highest MajorId when more than one major
+            // is open. The new segment's id is taken with @@IDENTITY straight after its insert and
+            // is used as the minor's SegmentId.
             const string sStoredProcedureCall = @"SET @Message = '';
                                                     declare @MajorId int, @NewSegmentId int;
-                                                    select @MajorId = MajorId from Conf.VersionMajor where ModelGroupId=@ModelGroupId and [Open]=1 order by MajorId desc;
+                                                    select top 1 @MajorId = MajorId from Conf.VersionMajor where ModelGroupId=@ModelGroupId and [Open]=1 order by MajorId desc;
 
                                                     if @MajorId is null
                                                     begin

@@ -47,11 +47,14 @@ namespace Lannoza
                 cbModelGroup.SelectedIndex = 0;
                 btnModifyModelGroup.Enabled = true;
                 btnDeleteModelGroup.Enabled = true;
+                btnAddModel.Enabled = true;
             }
             else
             {
+                // A model needs a group, so Save Model waits for the first one.
                 btnModifyModelGroup.Enabled = false;
                 btnDeleteModelGroup.Enabled = false;
+                btnAddModel.Enabled = false;
             }
 
             Cursor.Current = Cursors.Default;

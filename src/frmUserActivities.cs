@@ -20,7 +20,7 @@ namespace Lannoza {
             // UTC time in Modified, the severity in Major, the state in Minor, the message in
             // Segment and the failed SQL in RiskCategory. The range is PublishDate >= from and <
             // to plus one day, so the whole To day is included.
-            string createTempTable = "create table #tempCheckData (DataTable nvarchar(64),UserName nvarchar(60),Modified datetime,Major nvarchar(60),Minor int,Segment nvarchar(60)," +
+            string createTempTable = "create table #tempCheckData (DataTable nvarchar(64),UserName nvarchar(60),Modified datetime,Major nvarchar(60),Minor int,Segment nvarchar(max)," +
                 "RiskCategory nvarchar(max)); declare @SQLstring nvarchar(max),@SchemaAndTable nvarchar(64),@MainDescCol nvarchar(60),@Table nvarchar(64)," +
                     "@Schema nvarchar(64),@ParamDef nvarchar(512); set @ParamDef = '@SQLparamDateFrom datetime,@SQLparamDateTo datetime'; declare ModelTables_cursor cursor for " +
                     "SELECT [TableName],[MainDescriptionColumn] FROM [Conf].[DataTables] where [Enabled] = 1 and [MainDescriptionColumn] is not null and [MainDescriptionColumn] <> '' order by [TableId] asc; " +

@@ -24,6 +24,9 @@ namespace Lannoza.Tests
             var grid = Find<GridControl>(f, "gridControl1");
             var view = (GridView)grid.MainView;
 
+            // With no group yet, Save Model saves nothing.
+            Find<TextBox>(f, "tbModelName").Text = "PD";
+            Click(f, "btnAddModel");
             Click(f, "btnAddModelGroup");
             Find<TextBox>(f, "tbModelGroupName").Text = "Credit";
             Find<TextBox>(f, "tbModelGroupDescription").Text = "Credit models";

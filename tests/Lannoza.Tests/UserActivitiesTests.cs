@@ -52,6 +52,14 @@ namespace Lannoza.Tests
                 Retrieve(f, "gridUserHistory", new DateTime(2020, 6, 1), new DateTime(2020, 6, 30), fields));
             Assert.Empty(Retrieve(f, "gridUserHistory", new DateTime(2020, 7, 1), DateTime.Today.AddDays(-1), fields));
             Assert.Equal(new[] { "AssetList|Plant" }, Retrieve(f, "gridUserHistory", DateTime.Today, DateTime.Today, "DataTable", "RiskCategory"));
+
+            // A table whose query fails is shown as a row with the error in Segment.
+            Sql("update Conf.DataTables set MainDescriptionColumn = 'TitleOfTheRiskBeforeTheRegisterWasRebuilt' where TableName = 'Data.Risk'");
+            string[] rows = Retrieve(f, "gridUserHistory", new DateTime(2020, 6, 1), new DateTime(2020, 6, 30), "DataTable", "Segment");
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("AssetList|West", rows[0]);
+            Assert.StartsWith("Risk|", rows[1]);
+            Assert.Contains("TitleOfTheRiskBeforeTheRegisterWasRebuilt", rows[1]);
             f.Close();
         }
 
