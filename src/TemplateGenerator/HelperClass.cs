@@ -659,8 +659,13 @@ namespace Lannoza.TemplateGenerator
                 {
                     // Values already saved for this column are deleted when the template is saved.
                     if (((ComboBox)sender).Parent.Controls.Count > 7)
+                    {
                         foreach (ListViewItem lvi in ((ListViewReorderable)((ComboBox)sender).Parent.Controls[7].Controls[3]).Items)
-                            if (ResolveSheetOrColNr(3, lvi.Name) != "0") deletedListValueIDs.Add(Convert.ToInt32(ResolveSheetOrColNr(3, lvi.Name)));
+                        {
+                            var valueId = ResolveSheetOrColNr(3, lvi.Name);
+                            if (valueId != "0") deletedListValueIDs.Add(Convert.ToInt32(valueId));
+                        }
+                    }
                     RemoveColListOfValsModule((TabPage)((ComboBox)sender).Parent);
                 }
             };
