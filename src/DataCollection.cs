@@ -1744,14 +1744,14 @@ namespace Lannoza
 
             // Used only to fill in the verb of the error messages; the submit or unsubmit choice
             // itself is made in the batch from @isSubmitted.
-            string sError;
+            string sAction;
             if (submitSegment == 1)
             {
-                sError = "submit";
+                sAction = "submit";
             }
             else
             {
-                sError = "unsubmit";
+                sAction = "unsubmit";
             }
             try
             {
@@ -1772,8 +1772,8 @@ namespace Lannoza
                         string sResult = cmd.Parameters["@Message"].Value.ToString();
                         if (sResult != "")
                         {
-                            MessageBox.Show("Could not " + sError + " segment. -> " + sResult);
-                            EventLogs.WriteEvent("Could not " + sError + " segment : " + sResult, "Error");
+                            MessageBox.Show("Could not " + sAction + " segment. -> " + sResult);
+                            EventLogs.WriteEvent("Could not " + sAction + " segment : " + sResult, "Error");
                             errorMessage = sResult;
                         }
                         else
@@ -1786,8 +1786,8 @@ namespace Lannoza
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Could not " + sError + " segment. See logs.");
-                EventLogs.WriteEvent("Could not " + sError + " segment : " + ex.Message, "Error");
+                MessageBox.Show("Could not " + sAction + " segment. See logs.");
+                EventLogs.WriteEvent("Could not " + sAction + " segment : " + ex.Message, "Error");
                 errorMessage = ex.Message;
             }
         }

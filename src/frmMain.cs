@@ -82,7 +82,7 @@ namespace Lannoza
                     // the whole name is kept.
                     user = user.Substring(user.IndexOf("\\") + 1);
 
-                    barConnection.Caption = "Connected " + "" + DBConnection.UserId.ToString() + " - " + user;
+                    barConnection.Caption = "Connected " + DBConnection.UserId.ToString() + " - " + user;
                     btnShowMessage.Visibility = BarItemVisibility.Never;
                     _xAddMessage = "";
 
@@ -92,8 +92,8 @@ namespace Lannoza
                     // this is the only access gate in the form.
                     if (DBConnection.IsAdministrator == 0)
                     {
-                        System.Windows.Forms.MessageBox.Show("You are not authorized to use this application, unless you are a Xadd System Administrator. Lannoza will now close. Please contact your system administrator for assistance.", "Not Authorized", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        System.Windows.Forms.Application.Exit();
+                        MessageBox.Show("You are not authorized to use this application, unless you are a Xadd System Administrator. Lannoza will now close. Please contact your system administrator for assistance.", "Not Authorized", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        Application.Exit();
                     }
 
                     // Always check the models and disable the check, models and available templates if need be.
@@ -155,7 +155,7 @@ namespace Lannoza
                     string user = WindowsIdentity.GetCurrent().Name;
                     user = user.Substring(user.IndexOf("\\") + 1);
 
-                    barConnection.Caption = "Not Connected " + "" + DBConnection.UserId.ToString() + " - " + user;
+                    barConnection.Caption = "Not Connected " + DBConnection.UserId.ToString() + " - " + user;
                     btnShowMessage.Visibility = BarItemVisibility.Always;
                     // This keeps the failure text for btnShowMessage, which is made visible on the
                     // line above only in this branch.
@@ -223,36 +223,36 @@ namespace Lannoza
         {
             if (IsChildOpen("Users") == false)
             {
-                var frm_Config = new frmUsers();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmUsers();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnSegments_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Segments") == false)
             {
-                var frm_Config = new frmSegments();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmSegments();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnSegmentStatus_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Segment Status") == false)
             {
-                var frm_Config = new frmSegmentStatus();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmSegmentStatus();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnMajorVersions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Major Versions") == false)
             {
-                var frm_Config = new frmMajorVersions();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmMajorVersions();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnShowMessage_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -263,18 +263,18 @@ namespace Lannoza
         {
             if (IsChildOpen("Logs") == false)
             {
-                var frm_Config = new frmLogs();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmLogs();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnModels_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Models and Groups") == false)
             {
-                var frm_Config = new frmModelsGroups();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmModelsGroups();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnRiskFactor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -283,9 +283,9 @@ namespace Lannoza
             // caption, so that form's Text must stay "Copy Data".
             if (IsChildOpen("Copy Data") == false)
             {
-                var frm_Config = new frmRiskFactor();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmRiskFactor();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         /// <summary>
@@ -296,10 +296,10 @@ namespace Lannoza
         {
             if (IsChildOpen("Check") == false)
             {
-                var frm_Config = new frmCheck();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
-                frm_Config.Check();
+                var childForm = new frmCheck();
+                childForm.MdiParent = this;
+                childForm.Show();
+                childForm.Check();
             }
             else
             {
@@ -322,36 +322,36 @@ namespace Lannoza
         {
             if (IsChildOpen("User Activities") == false)
             {
-                var frm_Config = new frmUserActivities();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmUserActivities();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnAvailableTemplates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Template Editor") == false)
             {
-                var frm_Config = new frmAvailableTemplates();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmAvailableTemplates();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnGenerateTemplate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (IsChildOpen("Generate New Template") == false)
             {
-                var frm_Config = new frmGenerateTemplate();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmGenerateTemplate();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
         private void btnAbout_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (IsChildOpen("About") == false)
             {
-                var frm_Config = new frmAbout();
-                frm_Config.MdiParent = this;
-                frm_Config.Show();
+                var childForm = new frmAbout();
+                childForm.MdiParent = this;
+                childForm.Show();
             }
         }
     }

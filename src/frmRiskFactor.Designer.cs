@@ -132,7 +132,7 @@ namespace Lannoza
             this.cbModelOld.Name = "cbModelOld";
             this.cbModelOld.Size = new System.Drawing.Size(166, 21);
             this.cbModelOld.TabIndex = 9;
-            this.cbModelOld.SelectedIndexChanged += new System.EventHandler(this.cbModel_SelectedIndexChanged);
+            this.cbModelOld.SelectedIndexChanged += new System.EventHandler(this.cbModelOld_SelectedIndexChanged);
             // 
             // cbMajorOld
             // 
@@ -142,7 +142,7 @@ namespace Lannoza
             this.cbMajorOld.Name = "cbMajorOld";
             this.cbMajorOld.Size = new System.Drawing.Size(124, 21);
             this.cbMajorOld.TabIndex = 8;
-            this.cbMajorOld.SelectedIndexChanged += new System.EventHandler(this.cbMajor_SelectedIndexChanged);
+            this.cbMajorOld.SelectedIndexChanged += new System.EventHandler(this.cbMajorOld_SelectedIndexChanged);
             // 
             // cbMinorOld
             // 
@@ -152,7 +152,7 @@ namespace Lannoza
             this.cbMinorOld.Name = "cbMinorOld";
             this.cbMinorOld.Size = new System.Drawing.Size(124, 21);
             this.cbMinorOld.TabIndex = 7;
-            this.cbMinorOld.SelectedIndexChanged += new System.EventHandler(this.cbMinor_SelectedIndexChanged);
+            this.cbMinorOld.SelectedIndexChanged += new System.EventHandler(this.cbMinorOld_SelectedIndexChanged);
             // 
             // cbSegmentOld
             // 
@@ -162,7 +162,7 @@ namespace Lannoza
             this.cbSegmentOld.Name = "cbSegmentOld";
             this.cbSegmentOld.Size = new System.Drawing.Size(279, 21);
             this.cbSegmentOld.TabIndex = 6;
-            this.cbSegmentOld.SelectedIndexChanged += new System.EventHandler(this.cbSegment_SelectedIndexChanged);
+            this.cbSegmentOld.SelectedIndexChanged += new System.EventHandler(this.cbSegmentOld_SelectedIndexChanged);
             // 
             // cbModelGroupOld
             // 
@@ -172,7 +172,7 @@ namespace Lannoza
             this.cbModelGroupOld.Name = "cbModelGroupOld";
             this.cbModelGroupOld.Size = new System.Drawing.Size(166, 21);
             this.cbModelGroupOld.TabIndex = 5;
-            this.cbModelGroupOld.SelectedIndexChanged += new System.EventHandler(this.cbModelGroup_SelectedIndexChanged);
+            this.cbModelGroupOld.SelectedIndexChanged += new System.EventHandler(this.cbModelGroupOld_SelectedIndexChanged);
             // 
             // labSegment
             // 
@@ -326,7 +326,7 @@ namespace Lannoza
             this.btnCopy.Text = "Copy";
             this.btnCopy.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnCopy.UseVisualStyleBackColor = true;
-            this.btnCopy.Click += new System.EventHandler(this.btnConfirm_Click);
+            this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // textCopyRiskTo
             // 

@@ -37,14 +37,14 @@ namespace Lannoza
         }
 
         /// <summary>
-        /// Empties the combo boxes below the given level on one side. foo is "New" or "Old", and
+        /// Empties the combo boxes below the given level on one side. side is "New" or "Old", and
         /// dropdown is "Model", "Segment" or "Major"; any other value empties no combo box. The
         /// "New" side also unbinds the grid, even when dropdown matches no case.
         /// </summary>
-        private void clear(string foo, string dropdown)
+        private void clear(string side, string dropdown)
         {
 
-            if (foo == "New")
+            if (side == "New")
             {
 
                 switch (dropdown)
@@ -79,7 +79,7 @@ namespace Lannoza
                 return;
             }
 
-            if (foo == "Old")
+            if (side == "Old")
             {
 
                 switch (dropdown)
@@ -151,18 +151,18 @@ namespace Lannoza
 
                         conn.Open();
 
-                        using (SqlDataReader reader1 = dcmd.ExecuteReader())
+                        using (SqlDataReader reader = dcmd.ExecuteReader())
                         {
 
-                            if (reader1.HasRows && reader1 != null)
+                            if (reader.HasRows && reader != null)
                             {
 
-                                while (reader1.Read())
+                                while (reader.Read())
                                 {
 
                                     // The batch names the description AssetName; it is stored
                                     // under ItemName, which the grid column binds to.
-                                    dt.Rows.Add(reader1["UniqueId"], reader1["AssetName"]);
+                                    dt.Rows.Add(reader["UniqueId"], reader["AssetName"]);
 
                                 }
                             }
@@ -237,10 +237,10 @@ namespace Lannoza
             if (cbMinorNewSelectedItem != null)
             {
 
-                List<CopyMoveParentRisk> assets = DataCollection.GetParentRisks(cbMinorNewSelectedItem.Id);
-                foreach (CopyMoveParentRisk parentAsset in assets)
+                List<CopyMoveParentRisk> risks = DataCollection.GetParentRisks(cbMinorNewSelectedItem.Id);
+                foreach (CopyMoveParentRisk parentRisk in risks)
                 {
-                    cbParentAsset.Items.Add(parentAsset);
+                    cbParentAsset.Items.Add(parentRisk);
                 }
 
                 if (cbParentAsset.Items.Count > 0)
@@ -259,7 +259,7 @@ namespace Lannoza
         /// <summary>
         /// The destination model group is always the source group: it gets that single item, and
         /// the designer keeps the combo disabled. Selecting the first model raises
-        /// cbModel_SelectedIndexChanged, which reloads everything below it.
+        /// cbModelOld_SelectedIndexChanged, which reloads everything below it.
         /// </summary>
         private void load_CbmodelOldAndNew(ModelGroup cbModGrpOldSelectedItem)
         {
@@ -277,19 +277,19 @@ namespace Lannoza
                 //load model
                 cbModelOld.Items.Clear();
 
-                string ermM;
+                string modelType;
                 // The model type follows the ERM box: "E" in enterprise-risk mode, "N" otherwise,
                 // the same codes used for the model groups.
                 if (ERMenabled)
                 {
-                    ermM = "E";
+                    modelType = "E";
                 }
                 else
                 {
-                    ermM = "N";
+                    modelType = "N";
                 }
 
-                List<Model> models = DataCollection.GetModelsOfType(cbModGrpOldSelectedItem.Id, ermM);
+                List<Model> models = DataCollection.GetModelsOfType(cbModGrpOldSelectedItem.Id, modelType);
                 foreach (Model model in models)
                 {
                     cbModelOld.Items.Add(model);
@@ -365,17 +365,7 @@ namespace Lannoza
                 //load datasheet
                 cbDatasheetOld.Items.Clear();
 
-                bool ermDatasheet;
-                if (ERMenabled)
-                {
-                    ermDatasheet = true;
-                }
-                else
-                {
-                    ermDatasheet = false;
-                }
-
-                List<CopyMoveDatasheet> datasheets = DataCollection.GetCopyMoveDatasheets(cbModelOldSelectedItem.Id, ermDatasheet);
+                List<CopyMoveDatasheet> datasheets = DataCollection.GetCopyMoveDatasheets(cbModelOldSelectedItem.Id, ERMenabled);
                 foreach (CopyMoveDatasheet datasheet in datasheets)
                 {
                     // Only sheets flagged CanCopy = 1 are offered. loadGrid's batch checks the
@@ -412,12 +402,12 @@ namespace Lannoza
         /// cbModelGroupNew, which always mirrors the source group. A model group must be selected
         /// on the chosen side before calling.
         /// </summary>
-        private void load_cbMajor(string foo)
+        private void load_cbMajor(string side)
         {
 
             Cursor.Current = Cursors.WaitCursor;
 
-            if (foo == "New")
+            if (side == "New")
             {
 
                 ModelGroup cbModelGroupNewSelectedItem = (ModelGroup)cbModelGroupNew.SelectedItem;
@@ -439,7 +429,7 @@ namespace Lannoza
                 }
 
             }
-            else if (foo == "Old")
+            else if (side == "Old")
             {
 
                 ModelGroup cbModelGroupOldSelectedItem = (ModelGroup)cbModelGroupOld.SelectedItem;
@@ -472,9 +462,9 @@ namespace Lannoza
 
         /// <summary>
         /// Minor versions depend on model, major and segment together, so all three must be
-        /// selected on the chosen side. Any foo other than "New" or "Old" loads nothing.
+        /// selected on the chosen side. Any side other than "New" or "Old" loads nothing.
         /// </summary>
-        private void load_cbMinor(string foo)
+        private void load_cbMinor(string side)
         {
 
             Cursor.Current = Cursors.WaitCursor;
@@ -483,7 +473,7 @@ namespace Lannoza
             Segment cbSegmentSelectedItem;
             MajorVersion cbMajorSelectedItem;
 
-            if (foo == "New")
+            if (side == "New")
             {
 
                 cbModelSelectedItem = (Model)cbModelNew.SelectedItem;
@@ -492,7 +482,7 @@ namespace Lannoza
                 cbMinorNew.Items.Clear();
 
             }
-            else if (foo == "Old")
+            else if (side == "Old")
             {
 
                 cbModelSelectedItem = (Model)cbModelOld.SelectedItem;
@@ -512,7 +502,7 @@ namespace Lannoza
             if (cbModelSelectedItem != null && cbSegmentSelectedItem != null && cbMajorSelectedItem != null)
             {
 
-                if (foo == "New")
+                if (side == "New")
                 {
 
                     List<MinorVersion> minorVersions = DataCollection.GetMinorVersions(cbModelSelectedItem.Id, cbMajorSelectedItem.Id, cbSegmentSelectedItem.Id);
@@ -534,7 +524,7 @@ namespace Lannoza
                     }
 
                 }
-                else if (foo == "Old")
+                else if (side == "Old")
                 {
 
                     List<MinorVersion> minorVersions = DataCollection.GetMinorVersions(cbModelSelectedItem.Id, cbMajorSelectedItem.Id, cbSegmentSelectedItem.Id);
@@ -565,12 +555,12 @@ namespace Lannoza
             Cursor.Current = Cursors.Default;
         }
 
-        private void cbModelGroup_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbModelGroupOld_SelectedIndexChanged(object sender, EventArgs e)
         {
             load_CbmodelOldAndNew((ModelGroup)cbModelGroupOld.SelectedItem);
         }
 
-        private void cbModel_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbModelOld_SelectedIndexChanged(object sender, EventArgs e)
         {
             load_cbSegmentOldAndNew_cbDatasheetOld((Model)cbModelOld.SelectedItem);
         }
@@ -579,7 +569,7 @@ namespace Lannoza
         /// The major list does not depend on the segment. Reloading it reselects the first major,
         /// which reloads the minors, and those do depend on the segment.
         /// </summary>
-        private void cbSegment_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbSegmentOld_SelectedIndexChanged(object sender, EventArgs e)
         {
             load_cbMajor("Old");
         }
@@ -605,7 +595,7 @@ namespace Lannoza
                     cbParentAsset.Items.Clear();
                     // Parents come from the destination minor, so there is nothing to load until
                     // one is selected.
-                    if (((MinorVersion)cbMinorNew.SelectedItem) != null)
+                    if (cbMinorNew.SelectedItem != null)
                     {
                         this.load_CbParentAssets();
                     }
@@ -619,7 +609,7 @@ namespace Lannoza
                     ckbKeepOriginalUniqueIDs.Enabled = false;
 
                     cbParentAsset.Items.Clear();
-                    if (((MinorVersion)cbMinorNew.SelectedItem) != null)
+                    if (cbMinorNew.SelectedItem != null)
                     {
                         this.load_CbParentRisks();
                     }
@@ -653,18 +643,18 @@ namespace Lannoza
                 cbDatasheetNew.SelectedIndex = 0;
             }
 
-            if ((MinorVersion)cbMinorOld.SelectedItem != null && cbDatasheetOldSelectedItem != null)
+            if (cbMinorOld.SelectedItem != null && cbDatasheetOldSelectedItem != null)
             {
                 this.loadGrid();
             }
         } //End cbDatasheetOld_SelectedIndexChanged
 
-        private void cbMajor_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbMajorOld_SelectedIndexChanged(object sender, EventArgs e)
         {
             load_cbMinor("Old");
         }
 
-        private void cbMinor_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbMinorOld_SelectedIndexChanged(object sender, EventArgs e)
         {
             // loadGrid ignores the call until a source sheet is also selected.
             this.loadGrid();
@@ -704,7 +694,7 @@ namespace Lannoza
         /// Data.AssetList, Data.Risk or Data.RiskAction matches no branch, and nothing happens,
         /// with no message.
         /// </summary>
-        private void btnConfirm_Click(object sender, EventArgs e)
+        private void btnCopy_Click(object sender, EventArgs e)
         {
 
             Cursor.Current = Cursors.WaitCursor;
@@ -928,10 +918,10 @@ namespace Lannoza
             }
 
             Cursor.Current = Cursors.Default;
-        } //End btnConfirm
+        } //End btnCopy
 
         /// <summary>
-        /// Same checks and branches as btnConfirm_Click, but calls the Move methods.
+        /// Same checks and branches as btnCopy_Click, but calls the Move methods.
         /// </summary>
         private void btnMove_Click(object sender, EventArgs e)
         {

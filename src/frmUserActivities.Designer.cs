@@ -114,7 +114,7 @@ namespace Lannoza {
             this.btnRetrieve.Text = "Retrieve";
             this.btnRetrieve.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnRetrieve.UseVisualStyleBackColor = true;
-            this.btnRetrieve.Click += new System.EventHandler(this.btnRetrieve_Click_1);
+            this.btnRetrieve.Click += new System.EventHandler(this.btnRetrieve_Click);
             // 
             // btnLoginHistory
             // 

@@ -84,12 +84,12 @@ namespace Lannoza {
         {
             Cursor.Current = Cursors.WaitCursor;
             // Same half-open day range as user history, oldest login first.
-            string createTempTable = "SELECT u.UserName AS Name, l.TimeStamp FROM Security.Users u, Security.LoginHistory l WHERE l.UserId = u.UserId and l.TimeStamp >= @DateFrom and l.TimeStamp < dateadd(d, 1, @DateTo) order by l.TimeStamp;";
+            string loginHistoryQuery = "SELECT u.UserName AS Name, l.TimeStamp FROM Security.Users u, Security.LoginHistory l WHERE l.UserId = u.UserId and l.TimeStamp >= @DateFrom and l.TimeStamp < dateadd(d, 1, @DateTo) order by l.TimeStamp;";
             try
             {
                 using (SqlConnection connection = new SqlConnection(DBConnection.ConnectionString))
                 {
-                    using (SqlCommand command = new SqlCommand(createTempTable, connection))
+                    using (SqlCommand command = new SqlCommand(loginHistoryQuery, connection))
                     {
                         command.Parameters.Add("@DateFrom", SqlDbType.Date).Value
                         = pickerDateFrom.Value;
@@ -131,7 +131,7 @@ namespace Lannoza {
         /// Both grids fill the same area, so only the one matching the selected option is made
         /// visible before it is reloaded.
         /// </summary>
-        private void btnRetrieve_Click_1(object sender, EventArgs e)
+        private void btnRetrieve_Click(object sender, EventArgs e)
         {
             if (btnLoginHistory.Checked)
             {
