@@ -97,7 +97,7 @@ namespace Lannoza
                 #region Create extra sheet for values that will be used for drop-down menus
                 //if template contains at least one column with type 4 (ListValue) then we create an extra sheet where all listvalue vals will be inserted to that sheet and then excel will be referencing them
                 //the first sheet that was generated (the one with sheetSQLName = DATA) in settings will be the sheet that will save value from type 4 columns that will be used for drop down menus in excel
-                if (HelperClass.TempateContainsAtLeastOneListOfValColumn(nrOfSheets, sheetsConfigs))
+                if (HelperClass.TemplateContainsAtLeastOneListOfValColumn(nrOfSheets, sheetsConfigs))
                 {
                     // Adding after the current last sheet means Sheets[Count] is the new sheet on
                     // the next line. The same pattern is relied on for every sheet added below.

@@ -9,7 +9,7 @@ namespace Lannoza
 {
     class GeneratorAndEditorSQL
     {
-        public static void ModifyTemplateBasicInfo(string action, int templateId, string name, string decsription, string user)
+        public static void ModifyTemplateBasicInfo(string action, int templateId, string name, string description, string user)
         {
             try
             {
@@ -18,7 +18,7 @@ namespace Lannoza
                 cmd.Parameters.Add("@Action", SqlDbType.NVarChar, 1).Value = action;
                 cmd.Parameters.Add("@TemplateId", SqlDbType.Int).Value = templateId;
                 cmd.Parameters.Add("@Name", SqlDbType.NVarChar, 64).Value = name;
-                cmd.Parameters.Add("@Desc", SqlDbType.NVarChar, 120).Value = decsription;
+                cmd.Parameters.Add("@Desc", SqlDbType.NVarChar, 120).Value = description;
                 cmd.Parameters.Add("@User", SqlDbType.NVarChar, 20).Value = user;
                 cmd.Parameters.Add("@Message", SqlDbType.NVarChar, 1024).Direction = ParameterDirection.Output;
                 cmd.CommandType = CommandType.StoredProcedure;

@@ -50,10 +50,6 @@ namespace Lannoza
             else
             {
                 errorProvider.SetError(tbTemplateName, "");
-                if (Valid)
-                {
-                    Valid = true;
-                }
             }
 
             if (tbTemplateDescription.Text.Trim() == "")
@@ -64,10 +60,6 @@ namespace Lannoza
             else
             {
                 errorProvider.SetError(tbTemplateDescription, "");
-                if (Valid)
-                {
-                    Valid = true;
-                }
             }
 
             return Valid;
@@ -113,8 +105,6 @@ namespace Lannoza
 
         public static bool SheetNameIsDuplicated(FlowLayoutPanel parentPanel, int sheetNumber)
         {
-            bool Duplicates = false;
-
             string nameToCheck = parentPanel.Controls[sheetNumber - 1].Controls[1].Text.Trim().Replace(" ", "_").ToUpper();
 
             for (int i = 0; i < parentPanel.Controls.Count; i++)
@@ -128,7 +118,7 @@ namespace Lannoza
                 }
             }
 
-            return Duplicates;
+            return false;
         }
 
         public static List<int> FindSheetsWithDuplicateNames(FlowLayoutPanel parentPanel)
@@ -167,7 +157,7 @@ namespace Lannoza
 
             try
             {
-                System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
+                Cursor.Current = Cursors.WaitCursor;
 
                 // The procedure name is qualified with the configured database name, so the call
                 // works whatever database the connection opened.
@@ -185,11 +175,11 @@ namespace Lannoza
                 // set.
                 result = Convert.ToBoolean(command.Parameters["@TableExists"].Value);
 
-                System.Windows.Forms.Cursor.Current = Cursors.Default;
+                Cursor.Current = Cursors.Default;
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.Cursor.Current = Cursors.Default;
+                Cursor.Current = Cursors.Default;
                 // If the lookup fails for any reason, the name is treated as taken, so the sheet
                 // is flagged and the settings do not pass until the check can run.
                 result = true;
@@ -205,13 +195,13 @@ namespace Lannoza
 
             for (int i = 0; i < parentPanel.Controls.Count; i++)
             {
-                // A template id of 0 marks a sheet that has no stored table yet, so it always
+                // A sheet table id of 0 marks a sheet that has no stored table yet, so it always
                 // counts as new.
-                int templateId = Convert.ToInt32(TemplateGenerator.HelperClass.ResolveSheetOrColNr(2, parentPanel.Controls[i].Name));
+                int sheetTableId = Convert.ToInt32(HelperClass.ResolveSheetOrColNr(2, parentPanel.Controls[i].Name));
 
                 bool isRenamedOrNew = false;
 
-                if (templateId == 0)
+                if (sheetTableId == 0)
                 {
                     isRenamedOrNew = true;
                 }
@@ -223,7 +213,7 @@ namespace Lannoza
                     // passed in upper case.
                     string newSheetTableName = "Data." + parentPanel.Controls[i].Controls[1].Text.Trim().Replace(" ", "_") + "__" + modelId.ToString();
 
-                    if (TemplateEditorSQL.DataTableIsRenamed(templateId, newSheetTableName.ToUpper()))
+                    if (TemplateEditorSQL.DataTableIsRenamed(sheetTableId, newSheetTableName.ToUpper()))
                     {
                         isRenamedOrNew = true;
                     }
@@ -407,17 +397,17 @@ namespace Lannoza
 
         public static List<string> SheetsWithoutColumnSettings(List<Sheet> sheetsConfigs)
         {
-            List<string> SheetsWithoutColumnSettings = new List<string>();
+            List<string> sheetNames = new List<string>();
 
             foreach (Sheet sheet in sheetsConfigs.OrderBy(s => s.SheetPositionIndex))
             {
                 if (sheet.Columns.Count == 0)
                 {
-                    SheetsWithoutColumnSettings.Add(sheet.SheetName);
+                    sheetNames.Add(sheet.SheetName);
                 }
             }
 
-            return SheetsWithoutColumnSettings;
+            return sheetNames;
         }
 
         public static List<int> ColumnsWithInvalidNamesInSheet(int sheetNr, List<Sheet> sheetsConfigs)
@@ -481,17 +471,17 @@ namespace Lannoza
 
         public static List<int> DuplicatedColumnIndexesInSheet(int sheetNr, List<Sheet> sheetsConfigs)
         {
-            List<int> sheetsWithDuplicateNames = new List<int>();
+            List<int> columnsWithDuplicateNames = new List<int>();
 
             foreach (Sheet.Column column in sheetsConfigs.Where(s => s.SheetPositionIndex == sheetNr).FirstOrDefault().Columns.OrderBy(c => c.ColumnPositionIndex))
             {
                 if (InputValidation.ColumnNameInSheetIsDuplicated(sheetNr, column.ColumnName.Trim().ToUpper(), sheetsConfigs))
                 {
-                    sheetsWithDuplicateNames.Add(column.ColumnPositionIndex);
+                    columnsWithDuplicateNames.Add(column.ColumnPositionIndex);
                 }
             }
 
-            return sheetsWithDuplicateNames;
+            return columnsWithDuplicateNames;
         }
 
         public static Dictionary<int, List<int>> ColumnsWithDuplicateNamesInAllSheets(List<Sheet> sheetsConfigs)
@@ -586,26 +576,26 @@ namespace Lannoza
 
             // A sheet with no columns is reported by message box, and the column checks do not
             // run.
-            List<string> columnsMissingInSheets = InputValidation.SheetsWithoutColumnSettings(sheetsConfigs);
+            List<string> sheetsWithoutColumns = InputValidation.SheetsWithoutColumnSettings(sheetsConfigs);
 
-            if(columnsMissingInSheets.Count > 0)
+            if(sheetsWithoutColumns.Count > 0)
             {
-                if(columnsMissingInSheets.Count == 1)
+                if(sheetsWithoutColumns.Count == 1)
                 {
-                    System.Windows.Forms.MessageBox.Show("You have not defined columns for '" + columnsMissingInSheets[0] + "' sheet.", "Unconfigured Sheets", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("You have not defined columns for '" + sheetsWithoutColumns[0] + "' sheet.", "Unconfigured Sheets", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
                 {
                     string missingSheetsString = "";
 
-                    for (int i = 0; i < columnsMissingInSheets.Count; i++)
+                    for (int i = 0; i < sheetsWithoutColumns.Count; i++)
                     {
                         // The sheets are numbered from 1, each on its own line, in sheet position
                         // order.
-                        missingSheetsString += ("\r\n" + (i + 1) + ") " + columnsMissingInSheets[i]);
+                        missingSheetsString += ("\r\n" + (i + 1) + ") " + sheetsWithoutColumns[i]);
                     }
 
-                    System.Windows.Forms.MessageBox.Show("You have not defined columns for the following sheets:" + missingSheetsString, "Unconfigured Sheets", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("You have not defined columns for the following sheets:" + missingSheetsString, "Unconfigured Sheets", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else
@@ -616,17 +606,17 @@ namespace Lannoza
 
                 if(InvalidColumnsInAllSheets.Count > 0)
                 {
-                    List<int> sheetsWithErrors = new List<int>();
+                    List<int> columnsWithErrors;
 
                     // The sheet being shown is preferred, so the user stays on the current sheet
                     // if it has an error there.
                     if (InvalidColumnsInAllSheets.ContainsKey(selectedSheetDictionaryNumber))
                     {
-                        sheetsWithErrors = InvalidColumnsInAllSheets[selectedSheetDictionaryNumber];
+                        columnsWithErrors = InvalidColumnsInAllSheets[selectedSheetDictionaryNumber];
 
                         // SelectedIndex + 1 turns the tab index into a column position for the
                         // lookup.
-                        if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                        if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                         {
                             errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "Column Names must begin with a letter and cannot contain whitespaces.");
                         }
@@ -634,7 +624,7 @@ namespace Lannoza
                         {
                             // Otherwise the first failing column in position order is selected.
                             // This works because the lists are built in ascending position order.
-                            parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                            parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                             errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "Column Names must begin with a letter and cannot contain whitespaces.");
                         }
                     }
@@ -645,18 +635,18 @@ namespace Lannoza
                         // lowest-numbered sheet with an error is chosen.
                         cbSheetToDefine.SelectedIndex = minSheetNr - 1;
 
-                        sheetsWithErrors = InvalidColumnsInAllSheets[minSheetNr];
+                        columnsWithErrors = InvalidColumnsInAllSheets[minSheetNr];
 
                         // This tests the current tab against the newly chosen sheet's error list.
                         // A match keeps the tab, and otherwise the first failing column is
                         // selected.
-                        if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                        if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                         {
                             errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "Column Names must begin with a letter and cannot contain whitespaces.");
                         }
                         else
                         {
-                            parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                            parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                             errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "Column Names must begin with a letter and cannot contain whitespaces.");
                         }
                     }
@@ -667,19 +657,19 @@ namespace Lannoza
 
                     if(DuplicateColumnsInAllSheets.Count > 0)
                     {
-                        List<int> sheetsWithErrors = new List<int>();
+                        List<int> columnsWithErrors;
 
                         if (DuplicateColumnsInAllSheets.ContainsKey(selectedSheetDictionaryNumber))
                         {
-                            sheetsWithErrors = DuplicateColumnsInAllSheets[selectedSheetDictionaryNumber];
+                            columnsWithErrors = DuplicateColumnsInAllSheets[selectedSheetDictionaryNumber];
 
-                            if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                            if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                             {
                                 errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "This name is used for more than one column in the same sheet.");
                             }
                             else
                             {
-                                parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                                parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                                 errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "This name is used for more than one column in the same sheet.");
                             }
                         }
@@ -688,15 +678,15 @@ namespace Lannoza
                             int minSheetNr = DuplicateColumnsInAllSheets.Keys.Min();
                             cbSheetToDefine.SelectedIndex = minSheetNr - 1;
 
-                            sheetsWithErrors = DuplicateColumnsInAllSheets[minSheetNr];
+                            columnsWithErrors = DuplicateColumnsInAllSheets[minSheetNr];
 
-                            if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                            if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                             {
                                 errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "This name is used for more than one column in the same sheet.");
                             }
                             else
                             {
-                                parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                                parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                                 errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[1], "This name is used for more than one column in the same sheet.");
                             }
                         }
@@ -707,19 +697,19 @@ namespace Lannoza
 
                         if (MissingListOfValsInAllSheets.Count > 0)
                         {
-                            List<int> sheetsWithErrors = new List<int>();
+                            List<int> columnsWithErrors;
 
                             if (MissingListOfValsInAllSheets.ContainsKey(selectedSheetDictionaryNumber))
                             {
-                                sheetsWithErrors = MissingListOfValsInAllSheets[selectedSheetDictionaryNumber];
+                                columnsWithErrors = MissingListOfValsInAllSheets[selectedSheetDictionaryNumber];
 
-                                if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                                if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                                 {
                                     errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[7].Controls[3], "You must provide at least one value for this column.");
                                 }
                                 else
                                 {
-                                    parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                                    parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                                     errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[7].Controls[3], "You must provide at least one value for this column.");
                                 }
                             }
@@ -728,15 +718,15 @@ namespace Lannoza
                                 int minSheetNr = MissingListOfValsInAllSheets.Keys.Min();
                                 cbSheetToDefine.SelectedIndex = minSheetNr - 1;
 
-                                sheetsWithErrors = MissingListOfValsInAllSheets[minSheetNr];
+                                columnsWithErrors = MissingListOfValsInAllSheets[minSheetNr];
 
-                                if (sheetsWithErrors.Contains(parentDTC.SelectedIndex + 1))
+                                if (columnsWithErrors.Contains(parentDTC.SelectedIndex + 1))
                                 {
                                     errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[7].Controls[3], "You must provide at least one value for this column.");
                                 }
                                 else
                                 {
-                                    parentDTC.SelectedTab = parentDTC.TabPages[sheetsWithErrors[0] - 1];
+                                    parentDTC.SelectedTab = parentDTC.TabPages[columnsWithErrors[0] - 1];
                                     errorProvider.SetError(parentDTC.TabPages[parentDTC.SelectedIndex].Controls[7].Controls[3], "You must provide at least one value for this column.");
                                 }
                             }
@@ -764,11 +754,6 @@ namespace Lannoza
             else
             {
                 errorProvider.SetError(tbExcelLocation, "");
-
-                if (Valid)
-                {
-                    Valid = true;
-                }
             }
 
             // The layout check only runs when a starting cell is given, because the row is
@@ -781,11 +766,6 @@ namespace Lannoza
             else
             {
                 errorProvider.SetError(tbStartingCell, "");
-
-                if (Valid)
-                {
-                    Valid = true;
-                }
 
                 // Only do the following control if alternative layout is active:
                 if (ckbAlternativeLayout.Checked)
@@ -800,11 +780,6 @@ namespace Lannoza
                     else
                     {
                         errorProvider.SetError(ckbAlternativeLayout, "");
-
-                        if (Valid)
-                        {
-                            Valid = true;
-                        }
                     }
                 }
                 else
@@ -812,11 +787,6 @@ namespace Lannoza
                     // The layout error is cleared when the option is off, so a stale mark does not
                     // remain.
                     errorProvider.SetError(ckbAlternativeLayout, "");
-
-                    if (Valid)
-                    {
-                        Valid = true;
-                    }
                 }
             }
 

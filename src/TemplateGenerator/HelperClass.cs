@@ -41,8 +41,7 @@ namespace Lannoza.TemplateGenerator
 
         public static string ResolveSheetOrColNr(int index, string input)
         {
-            var indexes = new List<int>();
-            indexes = NthNumberIndexAndLength(index, input);
+            var indexes = NthNumberIndexAndLength(index, input);
             return input.Substring(indexes[0], indexes[1]);
         }
 
@@ -69,9 +68,9 @@ namespace Lannoza.TemplateGenerator
 
         public static void CancelButtonClick(Form parentForm)
         {
-            var result1 = MessageBox.Show("Are You sure you want to exit Template Generator?\r\nAll changes will be discarded.",
+            var result = MessageBox.Show("Are You sure you want to exit Template Generator?\r\nAll changes will be discarded.",
                 "Exit Template Generator", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (result1 != DialogResult.Yes) return;
+            if (result != DialogResult.Yes) return;
             parentForm.Close();
         }
 
@@ -114,8 +113,8 @@ namespace Lannoza.TemplateGenerator
                 if (!InputValidation.IsValidSQLName(((TextBox)sender).Text))
                 {
                     parentPanel.SuspendLayout();
-                    var gbSheeToScroll = parentPanel.Controls[parentPanel.Controls.IndexOf(((TextBox)sender).Parent)] as GroupBox;
-                    parentPanel.ScrollControlIntoView(gbSheeToScroll);
+                    var gbSheetToScroll = parentPanel.Controls[parentPanel.Controls.IndexOf(((TextBox)sender).Parent)] as GroupBox;
+                    parentPanel.ScrollControlIntoView(gbSheetToScroll);
                     parentPanel.ResumeLayout();
 
                     universalTooltip?.Dispose();
@@ -151,7 +150,7 @@ namespace Lannoza.TemplateGenerator
                 if (((CheckBox)sender).Checked)
                 {
                     var pbSheetIProtectedWarning = new PictureBox();
-                    pbSheetIProtectedWarning.Name = "pbSheet" + ((CheckBox)sender).Name.ToString().Substring(7, 1) + "ProtectedWarning";
+                    pbSheetIProtectedWarning.Name = "pbSheet" + ((CheckBox)sender).Name.Substring(7, 1) + "ProtectedWarning";
                     pbSheetIProtectedWarning.Image = Resources.StatusSecurityWarning_16x;
                     pbSheetIProtectedWarning.Size = new Size(16, 16);
                     ((CheckBox)sender).Parent.Controls.Add(pbSheetIProtectedWarning);
@@ -237,15 +236,15 @@ namespace Lannoza.TemplateGenerator
             gbSheetI.Controls.Add(btnMoveSheetIDown);
             btnMoveSheetIDown.Location = new Point(664, 27);
 
-            var btnDeleteSheetIDown = new Button();
-            btnDeleteSheetIDown.Name = "btnSheet" + sheetNumber + "Delete";
-            btnDeleteSheetIDown.AutoSize = false;
-            btnDeleteSheetIDown.Size = new Size(24, 24);
-            btnDeleteSheetIDown.TextAlign = ContentAlignment.MiddleRight;
-            btnDeleteSheetIDown.ImageAlign = ContentAlignment.MiddleLeft;
-            btnDeleteSheetIDown.Image = Resources.Cancel_16x;
-            btnDeleteSheetIDown.Enabled = true;
-            btnDeleteSheetIDown.Click += (sender, e) =>
+            var btnDeleteSheetI = new Button();
+            btnDeleteSheetI.Name = "btnSheet" + sheetNumber + "Delete";
+            btnDeleteSheetI.AutoSize = false;
+            btnDeleteSheetI.Size = new Size(24, 24);
+            btnDeleteSheetI.TextAlign = ContentAlignment.MiddleRight;
+            btnDeleteSheetI.ImageAlign = ContentAlignment.MiddleLeft;
+            btnDeleteSheetI.Image = Resources.Cancel_16x;
+            btnDeleteSheetI.Enabled = true;
+            btnDeleteSheetI.Click += (sender, e) =>
             {
                 if (parentPanel.Controls.Count == 1)
                 {
@@ -269,8 +268,8 @@ namespace Lannoza.TemplateGenerator
                     RemoveSpecificSheetGroupBoxUI(parentPanel, parentPanel.Controls.IndexOf(gbSheetWhereDeleteButtonIsClicked) + 1, deletedSheetTableIDs, sheetsConfigs, numberOfSheets);
                 }
             };
-            gbSheetI.Controls.Add(btnDeleteSheetIDown);
-            btnDeleteSheetIDown.Location = new Point(693, 27);
+            gbSheetI.Controls.Add(btnDeleteSheetI);
+            btnDeleteSheetI.Location = new Point(693, 27);
 
             parentPanel.Controls.Add(gbSheetI);
 
@@ -421,8 +420,7 @@ namespace Lannoza.TemplateGenerator
                 {
                     foreach (var sheetConfig in sheetsConfigs.Where(s => s.SheetPositionIndex > sheetToRemove).ToList())
                     {
-                        var sheetConfigPosition = sheetConfig.SheetPositionIndex - 1;
-                        sheetConfig.SheetPositionIndex = sheetConfigPosition;
+                        sheetConfig.SheetPositionIndex = sheetConfig.SheetPositionIndex - 1;
                     }
                 }
 
@@ -591,8 +589,7 @@ namespace Lannoza.TemplateGenerator
             tbTabPageNNameText.Text = "Column" + colNrForThisSheet.ToString();
             tbTabPageNNameText.Leave += (sender, e) =>
             {
-                var tbColumnNameSheetNr = ResolveSheetOrColNr(1, ((TextBox)sender).Name.ToString());
-                var tbColumnNameColNr = ResolveSheetOrColNr(2, ((TextBox)sender).Name.ToString());
+                var tbColumnNameColNr = ResolveSheetOrColNr(2, ((TextBox)sender).Name);
 
                 if (((TextBox)sender).Text.Trim() == "" || (!InputValidation.IsValidSQLName(((TextBox)sender).Text)))
                 {
@@ -603,7 +600,7 @@ namespace Lannoza.TemplateGenerator
                     universalTooltip.ToolTipTitle = "Invalid name";
                     universalTooltip.ShowAlways = false;
                     universalTooltip.Show(string.Empty, (TextBox)sender, 0);
-                    universalTooltip.Show("Please enter a column name for Column #" + tbColumnNameColNr.ToString() + " that begins with a letter.",
+                    universalTooltip.Show("Please enter a column name for Column #" + tbColumnNameColNr + " that begins with a letter.",
                         (TextBox)sender, 2000);
                     return;
                 }
@@ -623,11 +620,11 @@ namespace Lannoza.TemplateGenerator
                     }
                 }
 
-                ((TextBox)sender).Parent.Text = ((TextBox)sender).Text.ToString();
+                ((TextBox)sender).Parent.Text = ((TextBox)sender).Text;
 
                 if (((ComboBox)((TextBox)sender).Parent.Controls[3]).SelectedIndex == 3)
                 {
-                    ((GroupBox)((TextBox)sender).Parent.Controls[7]).Text = "List of Values for '" + ((TextBox)sender).Text.ToString() + "': ";
+                    ((GroupBox)((TextBox)sender).Parent.Controls[7]).Text = "List of Values for '" + ((TextBox)sender).Text + "': ";
                 }
             };
             tabPageN.Controls.Add(tbTabPageNNameText);
@@ -685,13 +682,13 @@ namespace Lannoza.TemplateGenerator
             ckTabPageNIsCalc.Text = "";
             ckTabPageNIsCalc.CheckedChanged += (sender, e) =>
             {
-                var currSheet = ResolveSheetOrColNr(1, ((CheckBox)sender).Name.ToString());
-                var currDatacol = ResolveSheetOrColNr(2, ((CheckBox)sender).Name.ToString());
+                var currSheet = ResolveSheetOrColNr(1, ((CheckBox)sender).Name);
+                var currCol = ResolveSheetOrColNr(2, ((CheckBox)sender).Name);
 
                 if (((CheckBox)sender).Checked)
                 {
                     var pbTabPageNIsCalcWarning = new PictureBox();
-                    pbTabPageNIsCalcWarning.Name = "pbSheet" + currSheet.ToString() + "col" + currDatacol.ToString() + "isCalcWarning";
+                    pbTabPageNIsCalcWarning.Name = "pbSheet" + currSheet + "col" + currCol + "isCalcWarning";
                     pbTabPageNIsCalcWarning.Image = Resources.StatusSecurityWarning_16x;
                     pbTabPageNIsCalcWarning.Size = new Size(16, 16);
                     pbTabPageNIsCalcWarning.Location = new Point(134, 97);
@@ -705,16 +702,16 @@ namespace Lannoza.TemplateGenerator
                             (PictureBox)moSender, 3000);
                     };
 
-                    var ListOfValsControl = (ComboBox)((CheckBox)sender).Parent.Controls[3];
+                    var cbColumnType = (ComboBox)((CheckBox)sender).Parent.Controls[3];
 
-                    if (ListOfValsControl.SelectedIndex == 3)
+                    if (cbColumnType.SelectedIndex == 3)
                     {
-                        ListOfValsControl.SelectedIndex = 0;
-                        ListOfValsControl.Items.Remove("List of Values");
+                        cbColumnType.SelectedIndex = 0;
+                        cbColumnType.Items.Remove("List of Values");
                     }
                     else
                     {
-                        ListOfValsControl.Items.Remove("List of Values");
+                        cbColumnType.Items.Remove("List of Values");
                     }
                 }
                 else if (!((CheckBox)sender).Checked)
@@ -723,8 +720,8 @@ namespace Lannoza.TemplateGenerator
                     ((CheckBox)sender).Parent.Controls.Remove(pbTabPageNWarningToRemove);
                     if (pbTabPageNWarningToRemove != null) pbTabPageNWarningToRemove.Dispose();
 
-                    var listOfValsCB = ((ComboBox)((CheckBox)sender).Parent.Controls[3]);
-                    listOfValsCB.Items.Add("List of Values");
+                    var cbColumnType = (ComboBox)((CheckBox)sender).Parent.Controls[3];
+                    cbColumnType.Items.Add("List of Values");
                 }
             };
             tabPageN.Controls.Add(ckTabPageNIsCalc);
@@ -778,12 +775,12 @@ namespace Lannoza.TemplateGenerator
         {
             parentTabPage.SuspendLayout();
 
-            string currSheet = ResolveSheetOrColNr(1, parentTabPage.Name.ToString());
-            string currCol = ResolveSheetOrColNr(2, parentTabPage.Name.ToString());
+            string currSheet = ResolveSheetOrColNr(1, parentTabPage.Name);
+            string currCol = ResolveSheetOrColNr(2, parentTabPage.Name);
 
             var gbSheetXColYListOfVals = new GroupBox();
             gbSheetXColYListOfVals.Name = "gbSheet" + currSheet + "col" + currCol + "listOfVals";
-            gbSheetXColYListOfVals.Text = "Possible values for '" + parentTabPage.Text.ToString() + "': ";
+            gbSheetXColYListOfVals.Text = "Possible values for '" + parentTabPage.Text + "': ";
             gbSheetXColYListOfVals.SetBounds(240, 10, 380, 145);
             parentTabPage.Controls.Add(gbSheetXColYListOfVals);
 
@@ -838,7 +835,7 @@ namespace Lannoza.TemplateGenerator
             };
             gbSheetXColYListOfVals.Controls.Add(btnSheetXColYRemoveVal);
 
-            var lvrSheetXColYListOfVals = new Lannoza.TemplateGenerator.ListViewReorderable();
+            var lvrSheetXColYListOfVals = new ListViewReorderable();
             lvrSheetXColYListOfVals.Name = "lvrSheet" + currSheet + "col" + currCol + "listOfVals";
             var columnHeader = new ColumnHeader();
             columnHeader.Name = "columnHeader1";
@@ -866,14 +863,14 @@ namespace Lannoza.TemplateGenerator
             };
             lvrSheetXColYListOfVals.BeforeLabelEdit += (sender, e) =>
             {
-                var countOfX = 0;
+                var value1Count = 0;
 
                 foreach (ListViewItem item in ((ListViewReorderable)sender).Items)
                 {
-                    if (item.Text.ToUpper() == "VALUE1") countOfX++;
+                    if (item.Text.ToUpper() == "VALUE1") value1Count++;
                 }
 
-                if (countOfX > 1)
+                if (value1Count > 1)
                 {
                     MessageBox.Show("There is already an item called 'Value1' in the list. You need to rename it before you can add more items.");
 
@@ -918,8 +915,8 @@ namespace Lannoza.TemplateGenerator
         {
             TabPage tabPage = parentDTC.TabPages[columnNumberToRemove - 1];
 
-            var clickedTabPagedColumnID = (ResolveSheetOrColNr(3, tabPage.Name));
-            if (clickedTabPagedColumnID != "0") deletedDataColumnIDs.Add(Convert.ToInt32(clickedTabPagedColumnID));
+            var clickedTabPageColumnID = ResolveSheetOrColNr(3, tabPage.Name);
+            if (clickedTabPageColumnID != "0") deletedDataColumnIDs.Add(Convert.ToInt32(clickedTabPageColumnID));
 
             if (tabPage != null)
             {
@@ -1071,10 +1068,8 @@ namespace Lannoza.TemplateGenerator
             return returnLoc;
         }
 
-        public static bool TempateContainsAtLeastOneListOfValColumn(int numberOfSheets, List<Sheet> sheetsConfigs)
+        public static bool TemplateContainsAtLeastOneListOfValColumn(int numberOfSheets, List<Sheet> sheetsConfigs)
         {
-            var hasListOfVals = false;
-
             for (var i = 1; i <= numberOfSheets; i++)
             {
                 var sheet = sheetsConfigs.Where(s => s.SheetPositionIndex == i).FirstOrDefault();
@@ -1087,7 +1082,7 @@ namespace Lannoza.TemplateGenerator
                 }
             }
 
-            return hasListOfVals;
+            return false;
         }
 
         public static Dictionary<int, List<int>> ListOfValColumnPositionsInAllSheets(int numberOfSheets, List<Sheet> sheetsConfigs)
@@ -1096,9 +1091,7 @@ namespace Lannoza.TemplateGenerator
 
             for (var i = 1; i <= numberOfSheets; i++)
             {
-                List<int> listOfValColumnPositions = new List<int>();
-                var sheetConfigs = sheetsConfigs.Where(s => s.SheetPositionIndex == i).FirstOrDefault();
-                listOfValColumnPositions = ColumnPositionsOfTypeInSheet(3, i, sheetsConfigs);
+                var listOfValColumnPositions = ColumnPositionsOfTypeInSheet(3, i, sheetsConfigs);
                 if (listOfValColumnPositions.Count > 0)
                 {
                     sheetsAndCols.Add(i, listOfValColumnPositions);
@@ -1110,23 +1103,21 @@ namespace Lannoza.TemplateGenerator
 
         public static List<int> ColumnPositionsOfTypeInSheet(int colType, int sheetNr, List<Sheet> sheetsConfigs)
         {
-            var listOfValColumnPositions = new List<int>();
-            var sheetConfigs = sheetsConfigs.Where(s => s.SheetPositionIndex == sheetNr).FirstOrDefault();
-            foreach (var column in sheetConfigs.Columns.OrderBy(c => c.ColumnPositionIndex))
+            var columnPositions = new List<int>();
+            var sheetConfig = sheetsConfigs.Where(s => s.SheetPositionIndex == sheetNr).FirstOrDefault();
+            foreach (var column in sheetConfig.Columns.OrderBy(c => c.ColumnPositionIndex))
             {
                 if (column.ColumnTypeId == colType)
                 {
-                    listOfValColumnPositions.Add(column.ColumnPositionIndex);
+                    columnPositions.Add(column.ColumnPositionIndex);
                 }
             }
-            return listOfValColumnPositions;
+            return columnPositions;
         }
 
-        public static int NrOfValsForSheetAndColPosIndex(int sheetId, int colPosIndex, List<Sheet> sheetsConfigs)
+        public static int NrOfValsForSheetAndColPosIndex(int sheetPositionIndex, int colPosIndex, List<Sheet> sheetsConfigs)
         {
-            int nrOfValues = 0;
-
-            nrOfValues = sheetsConfigs.Where(s => s.SheetPositionIndex == sheetId).FirstOrDefault().Columns
+            int nrOfValues = sheetsConfigs.Where(s => s.SheetPositionIndex == sheetPositionIndex).FirstOrDefault().Columns
                                       .Where(c => c.ColumnPositionIndex == colPosIndex).FirstOrDefault().ColumnValues
                                       .Count();
 
@@ -1168,8 +1159,8 @@ namespace Lannoza.TemplateGenerator
                 if (sheetConfig.SheetInputAreaTypeId == 0) currentSheetInputTypeId = 1;
                 else currentSheetInputTypeId = 0;
 
-                string insertStatement1 = "select ";
-                string insertStatement2 = "insert into Data." + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString() + " (";
+                string selectStatement = "select ";
+                string insertStatement = "insert into Data." + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString() + " (";
                 var currentColumns = new List<string>();
                 foreach (var c in sheetConfig.Columns.OrderBy(c => c.ColumnPositionIndex))
                 {
@@ -1177,20 +1168,20 @@ namespace Lannoza.TemplateGenerator
                 }
                 foreach (var c in currentColumns)
                 {
-                    insertStatement1 = insertStatement1 + c + ",";
-                    insertStatement2 = insertStatement2 + c + ",";
+                    selectStatement = selectStatement + c + ",";
+                    insertStatement = insertStatement + c + ",";
                 }
 
-                insertStatement1 = insertStatement1.Substring(0, insertStatement1.Length - 1);
-                insertStatement1 = insertStatement1 + " from Data." + sheetConfig.SheetSQLName +
+                selectStatement = selectStatement.Substring(0, selectStatement.Length - 1);
+                selectStatement = selectStatement + " from Data." + sheetConfig.SheetSQLName +
                                               "__" + selectedStep1ModelId.ToString() + " where MinorId = @MinorId order by " +
                                               sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString() + "Id";
-                insertStatement2 = insertStatement2 + "MinorId) values (";
+                insertStatement = insertStatement + "MinorId) values (";
                 foreach (var c in currentColumns)
                 {
-                    insertStatement2 = insertStatement2 + "@" + c + ",";
+                    insertStatement = insertStatement + "@" + c + ",";
                 }
-                insertStatement2 = insertStatement2 + "@MinorId)";
+                insertStatement = insertStatement + "@MinorId)";
                 var deleteStatement = "delete from Data." + sheetConfig.SheetSQLName +
                                       "__" + selectedStep1ModelId.ToString() + " where " + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString() + "Id = @" +
                                       sheetConfig.SheetSQLName + "Id";
@@ -1198,8 +1189,8 @@ namespace Lannoza.TemplateGenerator
                 if (sheetConfig.SheetTableId == 0)
                 {
                     GeneratorAndEditorSQL.ModifyTemplateDataTable("I", -1, "Data." + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString(),
-                                                            sheetConfig.SheetDescription, sheetConfig.SheetSQLName.ToUpper(), insertStatement1,
-                                                            insertStatement2, deleteStatement, currSheetIsProtected, currentSheetInputTypeId,
+                                                            sheetConfig.SheetDescription, sheetConfig.SheetSQLName.ToUpper(), selectStatement,
+                                                            insertStatement, deleteStatement, currSheetIsProtected, currentSheetInputTypeId,
                                                             sheetConfig.SheetPositionIndex);
                     GeneratorAndEditorSQL.AttachDataTableToModel(GeneratorAndEditorSQL.GetTableId("Data." + sheetConfig.SheetSQLName + "__"
                                                                 + selectedStep1ModelId.ToString()), selectedStep1ModelId);
@@ -1207,8 +1198,8 @@ namespace Lannoza.TemplateGenerator
                 else
                 {
                     GeneratorAndEditorSQL.ModifyTemplateDataTable("U", sheetConfig.SheetTableId, "Data." + sheetConfig.SheetSQLName + "__" + selectedStep1ModelId.ToString(),
-                                                            sheetConfig.SheetDescription, sheetConfig.SheetSQLName.ToUpper(), insertStatement1,
-                                                            insertStatement2, deleteStatement, currSheetIsProtected, currentSheetInputTypeId,
+                                                            sheetConfig.SheetDescription, sheetConfig.SheetSQLName.ToUpper(), selectStatement,
+                                                            insertStatement, deleteStatement, currSheetIsProtected, currentSheetInputTypeId,
                                                             sheetConfig.SheetPositionIndex);
                 }
             }
@@ -1345,8 +1336,6 @@ namespace Lannoza.TemplateGenerator
 
                     foreach (var col in sheetConfig.Columns.OrderBy(c => c.ColumnPositionIndex))
                     {
-                        var colName = col.ColumnSQLName;
-
                         if (col.DataColumnId == 0)
                         {
                             sqlCreateTableCommand = "alter table " + desiredSheetNewName + " add " + col.ColumnSQLName + " nvarchar(max) null;";

@@ -128,7 +128,7 @@ namespace Lannoza.TemplateGenerator
                 this.ColumnIsCalculated = isCalculated;
             }
 
-            public Column(int positionIndex, int dataColumnId, string name, int type, List<Sheet.Column.ListValue> values, bool isCalculated)
+            public Column(int positionIndex, int dataColumnId, string name, int type, List<ListValue> values, bool isCalculated)
             {
                 this.ColumnPositionIndex = positionIndex;
                 this.DataColumnId = dataColumnId;

@@ -261,7 +261,7 @@ namespace Lannoza.TemplateGenerator
         /// </summary>
         public static bool DataTableIsRenamed(int tableId, string newSheetName)
         {
-            bool isRenmaed = false;
+            bool isRenamed = false;
 
             try
             {
@@ -278,19 +278,19 @@ namespace Lannoza.TemplateGenerator
 
                 // A DBNull output makes Convert.ToBoolean throw, which ends in the catch and gives
                 // false.
-                isRenmaed = Convert.ToBoolean(cmd.Parameters["@IsRenamed"].Value);
+                isRenamed = Convert.ToBoolean(cmd.Parameters["@IsRenamed"].Value);
 
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception e)
             {
-                isRenmaed = false;
+                isRenamed = false;
                 MessageBox.Show("Could not check if DataTable is renamed. See logs.");
                 EventLogs.WriteEvent("Could not check if DataTable is renamed: " + e.Message, "Error");
                 Cursor.Current = Cursors.Default;
             }
 
-            return isRenmaed;
+            return isRenamed;
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Lannoza.TemplateGenerator
         /// </summary>
         public static bool DataColumnIsRenamed(int columnId, string newColumnName)
         {
-            bool isRenmaed = false;
+            bool isRenamed = false;
 
             try
             {
@@ -343,19 +343,19 @@ namespace Lannoza.TemplateGenerator
 
                 cmd.ExecuteNonQuery();
 
-                isRenmaed = Convert.ToBoolean(cmd.Parameters["@IsRenamed"].Value);
+                isRenamed = Convert.ToBoolean(cmd.Parameters["@IsRenamed"].Value);
 
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception e)
             {
-                isRenmaed = false;
+                isRenamed = false;
                 MessageBox.Show("Could not check if DataColumn is renamed. See logs.");
                 EventLogs.WriteEvent("Could not check if DataColumn is renamed: " + e.Message, "Error");
                 Cursor.Current = Cursors.Default;
             }
 
-            return isRenmaed;
+            return isRenamed;
         }
 
         /// <summary>
