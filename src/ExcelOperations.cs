@@ -23,7 +23,7 @@ namespace Lannoza
         /// </summary>
         public static void FormatAsTable(Excel.Range SourceRange, string TableName, Excel.TableStyle TableStyle)
         {
-            SourceRange.Worksheet.ListObjects.Add(Excel.XlListObjectSourceType.xlSrcRange, SourceRange, System.Type.Missing, Excel.XlYesNoGuess.xlYes).Name = TableName;
+            SourceRange.Worksheet.ListObjects.Add(Excel.XlListObjectSourceType.xlSrcRange, SourceRange, Type.Missing, Excel.XlYesNoGuess.xlYes).Name = TableName;
             SourceRange.Select();
             SourceRange.Worksheet.ListObjects[TableName].TableStyle = TableStyle;
         }
@@ -196,14 +196,14 @@ namespace Lannoza
                         template_captionCell2.EntireRow.RowHeight = 32;
 
                         //range for the template caption
-                        Excel.Range template_fromCell = ExcelWorksheet.Cells[2, 33];
+                        Excel.Range template_captionEndCell = ExcelWorksheet.Cells[2, 33];
                         // The caption band always runs to column 33 (AG), whatever the number of
                         // columns.
-                        Excel.Range template_captionRange2 = ExcelApp.Range[template_captionCell2, template_fromCell];
+                        Excel.Range template_captionRange2 = ExcelApp.Range[template_captionCell2, template_captionEndCell];
 
                         //range color
-                        ColorConverter color_temp2 = new ColorConverter();
-                        template_captionRange2.Interior.Color = System.Drawing.ColorTranslator.ToOle((System.Drawing.Color)color_temp2.ConvertFromString("#00B051"));
+                        ColorConverter colorConverter = new ColorConverter();
+                        template_captionRange2.Interior.Color = ColorTranslator.ToOle((Color)colorConverter.ConvertFromString("#00B051"));
 
                         
                         
@@ -219,7 +219,7 @@ namespace Lannoza
                         
 
                         //range color
-                        columnNameCaptionRange.Interior.Color = System.Drawing.ColorTranslator.ToOle((System.Drawing.Color)color_temp2.ConvertFromString("#00B051"));
+                        columnNameCaptionRange.Interior.Color = ColorTranslator.ToOle((Color)colorConverter.ConvertFromString("#00B051"));
 
                         
 
@@ -231,7 +231,7 @@ namespace Lannoza
                     }
 
                     //add formatting parts for columns names
-                    Excel.Range columnNamesCell1 = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), dataRangeStartingColumn];
+                    Excel.Range inputSectionStartCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), dataRangeStartingColumn];
                     // This is the header row's first cell, and it is the top-left corner for both
                     // layouts below.
                     Excel.Range columnNamesCell2 = ExcelWorksheet.Cells[dataRangeStartingRow, dataRangeStartingColumn];
@@ -295,35 +295,35 @@ namespace Lannoza
                                 // address text, with column i matching the DATA column that holds
                                 // this sheet's lists.
                                 Excel.Range listValRangeFromCell = ExcelWorksheet.Cells[listValRangeStartFrom, i];
-                                string listValRangeFromAlphaChar = listValRangeFromCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
+                                string listValRangeFromAddress = listValRangeFromCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
 
                                 // Number of list values written for this column. With 0 values the
                                 // end row falls one above the start, and the reference is
                                 // reversed.
-                                int nrOfChars = HelperClass.NrOfValsForSheetAndColPosIndex(i, colPos, sheetsConfigs);
+                                int nrOfListValues = HelperClass.NrOfValsForSheetAndColPosIndex(i, colPos, sheetsConfigs);
 
                                 //get the cell range where should validation end
-                                Excel.Range listValRangeToCell = ExcelWorksheet.Cells[(listValRangeStartFrom + nrOfChars - 1), i];
+                                Excel.Range listValRangeToCell = ExcelWorksheet.Cells[(listValRangeStartFrom + nrOfListValues - 1), i];
                                 // Address defaults to absolute references. For example, sheet 2,
                                 // column position 3 with 4 values gives $B$100:$B$103.
-                                string listValRangeToAlphaChar = listValRangeToCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
+                                string listValRangeToAddress = listValRangeToCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
 
                                 //build the range mask down)
-                                string listValRange = "=DATA!" + listValRangeFromAlphaChar + ":" + listValRangeToAlphaChar;
+                                string listValRange = "=DATA!" + listValRangeFromAddress + ":" + listValRangeToAddress;
 
                                 //set validation in the column at position [the first row after the column name row and a proper column cell position based on colPos where this Excel Sheet column is coming from]
-                                Excel.Range getTheFirstDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range firstDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
                                 // Any existing validation is removed first, because Validation.Add
                                 // fails on a cell that already has one.
-                                getTheFirstDataCell.Validation.Delete();
-                                getTheFirstDataCell.Validation.Add(
+                                firstDataCell.Validation.Delete();
+                                firstDataCell.Validation.Add(
                                     Excel.XlDVType.xlValidateList,
                                     Excel.XlDVAlertStyle.xlValidAlertStop,
                                     Excel.XlFormatConditionOperator.xlBetween,
                                     listValRange
                                     );
-                                getTheFirstDataCell.Validation.IgnoreBlank = true;
-                                getTheFirstDataCell.Validation.InCellDropdown = true;
+                                firstDataCell.Validation.IgnoreBlank = true;
+                                firstDataCell.Validation.InCellDropdown = true;
                             }
                         }
                     }
@@ -331,16 +331,16 @@ namespace Lannoza
                     else
                     {
                         //add headers for non-SQL template sheet - change this section of the code when adding a new excel format type
-                        Excel.Range headerStartingCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + currentSheet.Columns.Count)];
+                        Excel.Range inputSectionEndCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + currentSheet.Columns.Count)];
                         Excel.Range headerEndingCell = ExcelWorksheet.Cells[dataRangeStartingRow, (dataRangeStartingColumn - 1 + currentSheet.Columns.Count)];
-                        Excel.Range inputSectionHeaderRange = ExcelApp.Range[columnNamesCell1, headerStartingCell];
+                        Excel.Range inputSectionRange = ExcelApp.Range[inputSectionStartCell, inputSectionEndCell];
                         Excel.Range columnNamesHeaderRange = ExcelApp.Range[columnNamesCell2, headerEndingCell];
                         // The input rows get a workbook-level name equal to the sheet name instead
                         // of a table.
-                        inputSectionHeaderRange.Name = currentSheet.SheetSQLName.ToUpper();
+                        inputSectionRange.Name = currentSheet.SheetSQLName.ToUpper();
 
                         //add borders around the column names header and the input section
-                        Excel.Range combineFormatRange = ExcelApp.Range[columnNamesCell2, headerStartingCell];
+                        Excel.Range combineFormatRange = ExcelApp.Range[columnNamesCell2, inputSectionEndCell];
                         combineFormatRange.Borders[Excel.XlBordersIndex.xlEdgeLeft].LineStyle = Excel.XlLineStyle.xlContinuous;
                         combineFormatRange.Borders[Excel.XlBordersIndex.xlEdgeRight].LineStyle = Excel.XlLineStyle.xlContinuous;
                         combineFormatRange.Borders[Excel.XlBordersIndex.xlInsideHorizontal].LineStyle = Excel.XlLineStyle.xlContinuous;
@@ -356,7 +356,7 @@ namespace Lannoza
                         columnNamesHeaderRange.Interior.PatternColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
                         // White bold text on a solid green fill distinguishes the header row from
                         // the bordered input rows.
-                        columnNamesHeaderRange.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Green);
+                        columnNamesHeaderRange.Interior.Color = ColorTranslator.ToOle(Color.Green);
 
                         
                         //set number cell type so that we can accept only digits
@@ -367,10 +367,10 @@ namespace Lannoza
                             {
                                 // Formats cover all 21 input rows of the column, unlike the table
                                 // branch, which formats only the first data row.
-                                Excel.Range cell2 = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range cell21 = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range lastRangesWithArray = ExcelApp.Range[cell2, cell21];
-                                lastRangesWithArray.NumberFormat = "0";
+                                Excel.Range firstDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range lastDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range dataColumnRange = ExcelApp.Range[firstDataCell, lastDataCell];
+                                dataColumnRange.NumberFormat = "0";
                             }
                         }
                         //set this colpos of a type datepicker which is type 1 as date in excel so that Excel will show the datepicker control
@@ -379,10 +379,10 @@ namespace Lannoza
                         {
                             foreach (int colPos in colPosOfTypeDatePicker)
                             {
-                                Excel.Range cell2 = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range cell21 = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range lastRangesWithArray = ExcelApp.Range[cell2, cell21];
-                                lastRangesWithArray.NumberFormat = "DD.MM.YYYY";
+                                Excel.Range firstDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range lastDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range dataColumnRange = ExcelApp.Range[firstDataCell, lastDataCell];
+                                dataColumnRange.NumberFormat = "DD.MM.YYYY";
                             }
                         }
                         //get colPos of column that is type Listvalue which is type 3 in db so that we later apply validation drop down to that column
@@ -391,9 +391,9 @@ namespace Lannoza
                         {
                             foreach (int colPos in colPosOfTypeListValue)
                             {
-                                Excel.Range getTheFirstDataCellName = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range lastCellWitharray = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
-                                Excel.Range lastRangesWithArray = ExcelApp.Range[getTheFirstDataCellName, lastCellWitharray];
+                                Excel.Range firstDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 1), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range lastDataCell = ExcelWorksheet.Cells[(dataRangeStartingRow + 21), (dataRangeStartingColumn - 1 + colPos)];
+                                Excel.Range dataColumnRange = ExcelApp.Range[firstDataCell, lastDataCell];
                                 int listValRangeStartFrom;
 
                                 if (colPos == 1)
@@ -408,27 +408,27 @@ namespace Lannoza
                                 // The DATA reference is built the same way as in the table branch,
                                 // using the same block arithmetic.
                                 Excel.Range listValRangeFromCell = ExcelWorksheet.Cells[listValRangeStartFrom, i];
-                                string listValRangeFromAlphaChar = listValRangeFromCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
+                                string listValRangeFromAddress = listValRangeFromCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
 
-                                int nrOfChars = HelperClass.NrOfValsForSheetAndColPosIndex(i, colPos, sheetsConfigs);
+                                int nrOfListValues = HelperClass.NrOfValsForSheetAndColPosIndex(i, colPos, sheetsConfigs);
 
                                 //get the cell range where should validation end
-                                Excel.Range listValRangeToCell = ExcelWorksheet.Cells[(listValRangeStartFrom + nrOfChars - 1), i];
-                                string listValRangeToAlphaChar = listValRangeToCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
+                                Excel.Range listValRangeToCell = ExcelWorksheet.Cells[(listValRangeStartFrom + nrOfListValues - 1), i];
+                                string listValRangeToAddress = listValRangeToCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1].ToString();
 
                                 //build the range mask down)
-                                string listValRange = "=DATA!" + listValRangeFromAlphaChar + ":" + listValRangeToAlphaChar;
+                                string listValRange = "=DATA!" + listValRangeFromAddress + ":" + listValRangeToAddress;
                                 // Validation is replaced on the whole 21-row column range in one
                                 // call.
-                                lastRangesWithArray.Validation.Delete();
-                                lastRangesWithArray.Validation.Add(
+                                dataColumnRange.Validation.Delete();
+                                dataColumnRange.Validation.Add(
                                 Excel.XlDVType.xlValidateList,
                                 Excel.XlDVAlertStyle.xlValidAlertStop,
                                 Excel.XlFormatConditionOperator.xlBetween,
                                 listValRange
                                 );
-                                lastRangesWithArray.Validation.IgnoreBlank = true;
-                                lastRangesWithArray.Validation.InCellDropdown = true;
+                                dataColumnRange.Validation.IgnoreBlank = true;
+                                dataColumnRange.Validation.InCellDropdown = true;
                             }
                         }
                     }
@@ -469,7 +469,7 @@ namespace Lannoza
                                 // first data column.
                                 float positionFrom = Convert.ToSingle(firstCaptionCell.Left + 10); //where to put the sheet links in cell on the first sheet
                                 COMObjectCleanup(firstCaptionCell);
-                                float posY = 0; //needed for adding offset between sheet links
+                                float posX = 0; //needed for adding offset between sheet links
                                 //add a link shape for every sheet in the order of the sheet positions
                                 for (int sheetIndex = 1; sheetIndex <= sheetsConfigs.Count; sheetIndex++)
                                 {
@@ -481,19 +481,19 @@ namespace Lannoza
                                     {
                                         //resolve the cell left position for the first sheet
                                         shape = ws.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRoundedRectangle, positionFrom, 10, shapeWidth, 17);
-                                        // After the first button, posY starts at its left edge.
+                                        // After the first button, posX starts at its left edge.
                                         // Each following button is placed at the previous left
                                         // edge plus its width plus a 10-point gap. For example, a
                                         // cell left of 50 puts button 1 at 60 (60 wide) and button
                                         // 2 at 130.
-                                        posY = posY + positionFrom;
+                                        posX = posX + positionFrom;
                                     }
                                     else
                                     {
                                         //resolve the cell left position for the other sheets
-                                        shape = ws.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRoundedRectangle, posY, 10, shapeWidth, 17);
+                                        shape = ws.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRoundedRectangle, posX, 10, shapeWidth, 17);
                                     }
-                                    posY = posY + shapeWidth + 10; //correct
+                                    posX = posX + shapeWidth + 10;
 
                                     shape.ShapeStyle = Office.MsoShapeStyleIndex.msoShapeStylePreset37;
                                     shape.TextFrame.Characters().Text = sheet.SheetName.ToUpper();
@@ -539,7 +539,6 @@ namespace Lannoza
                 // is hidden. The first visible sheet is then Sheets[2].
                 if (activeSheet.Name == "DATA")
                 {
-                    activeSheet = null;
                     activeSheet = ExcelWorkbook.Sheets[2];
                     activeSheet.Activate();
                 }
@@ -583,9 +582,8 @@ namespace Lannoza
                 #endregion
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string error = "Error: " + e.Message + " Line: " + e.Source;
                 // Excel is closed without saving and released here too, so a failed run leaves no
                 // Excel behind; the error goes on to the caller, which reports it.
                 if (ExcelApp != null)

@@ -913,7 +913,7 @@ namespace Lannoza
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "frmAvailableTemplates";
             this.Text = "Template Editor";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAvailableTemplates_Leave);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAvailableTemplates_FormClosed);
             this.tcEditTemplateSteps.ResumeLayout(false);
             this.tpStep1.ResumeLayout(false);
             this.tpStep1.PerformLayout();

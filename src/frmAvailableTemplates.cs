@@ -21,10 +21,10 @@ namespace Lannoza
         }
         /// <summary>
         /// The wizard state is kept in static fields, which outlive this form instance. They are
-        /// reset here, when the form is closed (a form raises no Leave), to the same values the
+        /// reset here, when the form is closed, to the same values the
         /// designer file initialises them with.
         /// </summary>
-        private void frmAvailableTemplates_Leave(object sender, EventArgs e)
+        private void frmAvailableTemplates_FormClosed(object sender, EventArgs e)
         {
             SheetsConfigs.Clear();
             selectedStep1TemplateId = -1;
@@ -70,11 +70,11 @@ namespace Lannoza
                 // found, and if nothing matches, the first item stays selected.
                 if (step1LastLoadedSQLsettingsForTemplateId != -2)
                 {
-                    foreach (TemplateEditorModel tem0 in cbStep1TemplateName.Items)
+                    foreach (TemplateEditorModel tem in cbStep1TemplateName.Items)
                     {
-                        if (tem0.GeneratedTemplateId == step1LastLoadedSQLsettingsForTemplateId)
+                        if (tem.GeneratedTemplateId == step1LastLoadedSQLsettingsForTemplateId)
                         {
-                            cbStep1TemplateName.SelectedItem = tem0;
+                            cbStep1TemplateName.SelectedItem = tem;
                             break;
                         }
                         else
@@ -154,7 +154,7 @@ namespace Lannoza
             catch(Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                Lannoza.EventLogs.WriteEvent("Could not get model groups without generated template: " + ex.Message, "Error");
+                EventLogs.WriteEvent("Could not get model groups without generated template: " + ex.Message, "Error");
             }
         }
         private void RefreshModelsTemplateCanBeMovedTo(long selectedModelGroupId)
@@ -217,7 +217,7 @@ namespace Lannoza
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                Lannoza.EventLogs.WriteEvent("Could not get models without generated template: " + ex.Message, "Error");
+                EventLogs.WriteEvent("Could not get models without generated template: " + ex.Message, "Error");
             }
         }
         /// <summary>
@@ -247,8 +247,7 @@ namespace Lannoza
                         Sheet.Column columnInConfig = SheetsConfigs.Where(s => s.SheetTableId == sh.SheetTableId).FirstOrDefault().Columns.Where(c => c.DataColumnId == col.DataColumnId).FirstOrDefault();
                         if (columnInConfig != null)
                         {
-                            List<Sheet.Column.ListValue> x = Lannoza.TemplateGenerator.TemplateEditorSQL.GetColumnListOfValues(columnInConfig.DataColumnId);
-                            columnInConfig.ColumnValues = x;
+                            columnInConfig.ColumnValues = TemplateEditorSQL.GetColumnListOfValues(columnInConfig.DataColumnId);
                         }
                     }
                 }                
@@ -440,11 +439,11 @@ namespace Lannoza
                 step3PreviouslySelectedSheetDictionaryNumber = step3SelectedSheetDictionaryNumber;
                 step3SheetToDefineChangedInUI = true;
 
-                Sheet sht = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
+                Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
 
-                if (sht.Columns.Count > 0)
+                if (selectedSheetConfig.Columns.Count > 0)
                 {
-                    HelperClass.RestoreColumnSettings(dtcStep3ColConfig, sht, ttEverything, ttMouseHover, DeletedDataColumnIDs, DeletedListValueIDs, tbStep3NumberOfColumns, true);
+                    HelperClass.RestoreColumnSettings(dtcStep3ColConfig, selectedSheetConfig, ttEverything, ttMouseHover, DeletedDataColumnIDs, DeletedListValueIDs, tbStep3NumberOfColumns, true);
                 }
                 else
                 {
@@ -468,12 +467,12 @@ namespace Lannoza
 
                 step3SelectedSheetDictionaryNumber = ((ComboBox)sender).SelectedIndex + 1;
 
-                Sheet shtt = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
+                Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
 
-                if (shtt.Columns.Count > 0)
+                if (selectedSheetConfig.Columns.Count > 0)
                 {
                     
-                    HelperClass.RestoreColumnSettings(dtcStep3ColConfig, shtt, ttEverything, ttMouseHover, DeletedDataColumnIDs, DeletedListValueIDs, tbStep3NumberOfColumns, true);
+                    HelperClass.RestoreColumnSettings(dtcStep3ColConfig, selectedSheetConfig, ttEverything, ttMouseHover, DeletedDataColumnIDs, DeletedListValueIDs, tbStep3NumberOfColumns, true);
                 }
                 else
                 {
@@ -595,7 +594,7 @@ namespace Lannoza
         }
         private void DebugProgressPanel()
         {
-            System.Threading.Thread.Sleep(3000);
+            Thread.Sleep(3000);
         }
         private void btnStep4back_Click(object sender, EventArgs e)
         {

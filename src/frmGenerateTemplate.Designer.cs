@@ -43,11 +43,11 @@ namespace Lannoza
         #region Methods
 
         /// <summary>
-        /// Handles the FormClosed event of the frmGenerateTemplate form (a form raises no Leave).
+        /// Handles the FormClosed event of the frmGenerateTemplate form.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void frmGenerateTemplate_Leave(object sender, System.EventArgs e)
+        private void frmGenerateTemplate_FormClosed(object sender, System.EventArgs e)
         {
             //This is done because sometimes the form remains open and the next time
             // that it is opened, it fires the Leave event of the tpStep1 control. Then when
@@ -85,9 +85,7 @@ namespace Lannoza
                 btnStep1next.Enabled = false;
 
                 cbModelGroupsToGenerate.Items.Clear();
-                List<Lannoza.CoreModels.ModelGroup> lstAvailableModelGroups = new List<Lannoza.CoreModels.ModelGroup>();
-
-                lstAvailableModelGroups = GeneratorAndEditorSQL.GetAvailableModelGroups(-1);
+                List<Lannoza.CoreModels.ModelGroup> lstAvailableModelGroups = GeneratorAndEditorSQL.GetAvailableModelGroups(-1);
 
                 foreach (Lannoza.CoreModels.ModelGroup mg in lstAvailableModelGroups)
                 {
@@ -99,11 +97,11 @@ namespace Lannoza
                     if (selectedStep1ModelGroupId != -1)
                     {
                         cbModelGroupsToGenerate.SelectedIndex = 0;
-                        foreach (Lannoza.CoreModels.ModelGroup m in cbModelGroupsToGenerate.Items as ComboBox.ObjectCollection)
+                        foreach (Lannoza.CoreModels.ModelGroup mg in cbModelGroupsToGenerate.Items)
                         {
-                            if (m.Id == selectedStep1ModelGroupId)
+                            if (mg.Id == selectedStep1ModelGroupId)
                             {
-                                cbModelGroupsToGenerate.SelectedItem = m;
+                                cbModelGroupsToGenerate.SelectedItem = mg;
                                 break;
                             }
                         }
@@ -140,9 +138,7 @@ namespace Lannoza
                 btnStep1next.Enabled = false;
 
                 cbModelsToGenerate.Items.Clear();
-                List<Lannoza.CoreModels.Model> lstAvailableModels = new List<Lannoza.CoreModels.Model>();
-
-                lstAvailableModels = GeneratorAndEditorSQL.GetAvailableModels(selectedModelGroupId, -1);
+                List<Lannoza.CoreModels.Model> lstAvailableModels = GeneratorAndEditorSQL.GetAvailableModels(selectedModelGroupId, -1);
 
                 foreach (Lannoza.CoreModels.Model m in lstAvailableModels)
                 {
@@ -154,7 +150,7 @@ namespace Lannoza
                     if (selectedStep1ModelId != -1)
                     {
                         cbModelsToGenerate.SelectedIndex = 0;
-                        foreach (Lannoza.CoreModels.Model m in cbModelsToGenerate.Items as ComboBox.ObjectCollection)
+                        foreach (Lannoza.CoreModels.Model m in cbModelsToGenerate.Items)
                         {
                             if (m.Id == selectedStep1ModelId)
                             {
@@ -240,7 +236,6 @@ namespace Lannoza
             else
             {
                 errorProvider1.SetError(this.tbNewTemplateName, "");
-                inputError = false;
             }
             if (tbNewTemplateDesc.Text.Trim() == "")
             {
@@ -250,7 +245,6 @@ namespace Lannoza
             else
             {
                 errorProvider1.SetError(this.tbNewTemplateDesc, "");
-                if (!inputError) { inputError = false; }
             }
             if (!inputError)
             {
@@ -461,7 +455,7 @@ namespace Lannoza
                 step3PreviouslySelectedSheetDictionaryNumber = step3SelectedSheetDictionaryNumber;
                 step3SheetToDefineChangedInUI = true;
 
-                Lannoza.TemplateGenerator.Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
+                Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
 
                 //Check if any settings exist for this sheet
                 //If they do, add a number of tabPages to match number of columns, and fill in the settings.
@@ -584,7 +578,7 @@ namespace Lannoza
 
                 step3SelectedSheetDictionaryNumber = ((System.Windows.Forms.ComboBox)sender).SelectedIndex + 1;
 
-                Lannoza.TemplateGenerator.Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
+                Sheet selectedSheetConfig = SheetsConfigs.Where(s => s.SheetPositionIndex == step3SelectedSheetDictionaryNumber).FirstOrDefault();
 
                 //Check if any settings exist for this sheet
                 //If they do, add a number of tabPages to match number of columns, and fill in the settings.
@@ -1731,7 +1725,7 @@ namespace Lannoza
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "frmGenerateTemplate";
             this.Text = "Generate New Template";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmGenerateTemplate_Leave);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmGenerateTemplate_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.tcGenerateTemplateSteps.ResumeLayout(false);
             this.tpStep1.ResumeLayout(false);

@@ -22,7 +22,7 @@ namespace Lannoza
         /// Will return a Win7 formatted UserName,  irrespective of whether the computer is part of a domain or not
         /// </summary>
         /// The Name of the Logged in user from the AD
-        public static string ADsamUserName = System.Security.Principal.WindowsIdentity.GetCurrent().Name.ToString();
+        public static string ADsamUserName = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
 
         /// <summary>
         /// The ad user only

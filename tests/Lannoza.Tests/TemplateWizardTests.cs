@@ -36,10 +36,10 @@ namespace Lannoza.Tests
             Assert.True(done());
         }
 
-        /// <summary>Runs the window's own reset of the static wizard state (its Leave handler).</summary>
+        /// <summary>Runs the window's own reset of the static wizard state (its FormClosed handler).</summary>
         static void Reset(Form f)
         {
-            f.GetType().GetMethod(f.GetType().Name + "_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
+            f.GetType().GetMethod(f.GetType().Name + "_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
         }
 
         /// <summary>Opens a wizard with its static state reset.</summary>
