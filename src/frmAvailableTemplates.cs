@@ -21,8 +21,8 @@ namespace Lannoza
         }
         /// <summary>
         /// The wizard state is kept in static fields, which outlive this form instance. They are
-        /// reset here, when the form is closed, to the same values the
-        /// designer file initialises them with.
+        /// reset here, when the form is closed, to the same values the designer file initialises
+        /// them with.
         /// </summary>
         private void frmAvailableTemplates_FormClosed(object sender, EventArgs e)
         {
